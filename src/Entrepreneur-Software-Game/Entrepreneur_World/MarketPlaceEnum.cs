@@ -1,0 +1,7 @@
+namespace Entrepreneur.World
+{
+    public enum MarketPlaceEnum
+    {
+        Local = 1, National, Global
+    }
+}

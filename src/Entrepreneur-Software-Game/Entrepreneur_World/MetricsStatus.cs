@@ -1,0 +1,7 @@
+namespace Entrepreneur.World
+{
+    public enum MetricsStatus
+    {
+        Unknown, Green, Yellow, Red
+    }
+}

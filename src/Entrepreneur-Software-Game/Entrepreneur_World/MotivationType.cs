@@ -1,0 +1,11 @@
+namespace Entrepreneur.World
+{
+    public enum MotivationType
+    {
+        None,
+        EstimatorFired,
+        PersonalMotivation,
+        PersonalComulativeMotivation,
+        PersonJustHired
+    }
+}

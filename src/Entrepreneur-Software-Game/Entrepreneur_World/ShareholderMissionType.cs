@@ -1,0 +1,13 @@
+namespace Entrepreneur.World
+{
+    public enum ShareholderMissionType
+    {
+        FireEmployee=1,
+        HireEmployee,
+        WinProject,
+        CompleteProject,
+        HireExpert,
+        IncreaseSalary,
+        DecreaseSalary
+    }
+}

@@ -1,0 +1,4 @@
+namespace Entrepreneur.UI
+{
+    public delegate void MailControlSelectedDelegate(MailControl control);
+}

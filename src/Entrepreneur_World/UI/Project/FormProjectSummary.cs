@@ -1,0 +1,4 @@
+namespace Entrepreneur.UI.Project
+{
+    public delegate void ProjectDelegate(Entrepreneur.World.Project project);
+}
