@@ -4,6 +4,14 @@ using System.Windows.Forms;
 
 namespace Entrepreneur.World
 {
+    /// <summary>
+    /// General ledger accounts: one row each of the business plan and the accounting journal.
+    /// </summary>
+    public enum GL
+    {
+        Salary, Office, SoftwareDelivery, Bank, Other
+    }
+
     [Serializable()]
     public class GLCollection
     {

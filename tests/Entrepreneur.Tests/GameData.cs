@@ -1,0 +1,27 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: Xunit.TestFramework("Entrepreneur.Tests.GameData", "Entrepreneur.Tests")]
+
+namespace Entrepreneur.Tests
+{
+    /// <summary>
+    /// The game finds its data files under Application.StartupPath (Config.PATH); under the test host
+    /// that is the SDK's folder, so the shipped Data folder is copied there before any test runs.
+    /// </summary>
+    public class GameData : Xunit.Sdk.XunitTestFramework
+    {
+        public GameData(Xunit.Abstractions.IMessageSink sink) : base(sink)
+        {
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            string to = Path.Combine(Application.StartupPath, "Data");
+            if (Path.GetFullPath(from) == Path.GetFullPath(to)) return;
+            Directory.CreateDirectory(to);
+            foreach (string file in Directory.GetFiles(from))
+                File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+        }
+    }
+}
