@@ -15,7 +15,7 @@ namespace Entrepreneur.World {
 
 		public void SetAllDay(DateTime Day, ActivityCode Activity, params string[] parameters) {
 			CalendarDay calDay = this.GetDay(Day);
-			if (calDay == null && Activity == ActivityCode.None)
+			if (calDay == null && Activity == ActivityCode.Idle)
 				return;
 			
 			if (calDay == null) {
@@ -30,7 +30,7 @@ namespace Entrepreneur.World {
 
 			calDay.Clear();
 
-			if (Activity != ActivityCode.None) {
+			if (Activity != ActivityCode.Idle) {
 				DateTime startTime = Day.AddHours(9 - Day.Hour).AddMinutes(-Day.Minute);
 				CalendarTask newTask = new CalendarTask(Activity, startTime, 11, parameters);
 				calDay.Add(newTask);

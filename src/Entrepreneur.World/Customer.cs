@@ -49,7 +49,7 @@ namespace Entrepreneur.World {
 				return;
 			}
 			foreach (SalesProject project in this.BusinessOpportunities) {
-				if (project.Status == ProjectStatus.Application && project.ApplicationDeadline <= Game.Today) {
+				if (project.Status == ProjectStatus.New && project.ApplicationDeadline <= Game.Today) {
 					project.CloseApplicationPhase();
 				} else if (project.Status == ProjectStatus.Presentation && project.PresentationDeadline <= Game.Today) {
 					project.ClosePresentationPhase();
@@ -69,7 +69,7 @@ namespace Entrepreneur.World {
 				chance *= 1f;
 			}
 
-			if (Rnd.Chance(chance)) {
+			if (Rnd.Chance(chance * 100)) {
 				this.StartNewProject(null);
 			}
 		}
@@ -81,7 +81,7 @@ namespace Entrepreneur.World {
 				if (project is SoftwareProject) {
 					SoftwareProject softProj = (SoftwareProject)project;
 					if (softProj.Customer == this && softProj.Firm.GetRelationship(this) <= 1) {
-						Game.NewsCenter.CreateBusinessNews(this, NewsType.BusRelationshipTerminated, project.Name, this.Name, softProj.Firm.Name);
+						Game.NewsCenter.CreateBusinessNews(this, NewsType.ProjectTerminated, this.Name, softProj.Firm.Name, project.Name);
 
 						if (softProj.Firm is PlayerCompany) {
 							MailBox.ReceiveMail("Project\\LetterOfTermination", new string[] { this.Name, project.Name });
@@ -139,7 +139,7 @@ namespace Entrepreneur.World {
 				competitor.InviteForTender(proj);
 			}
 
-			Game.NewsCenter.CreateBusinessNews(this, NewsType.BusNewProject, this.Name);
+			Game.NewsCenter.CreateBusinessNews(this, NewsType.NewTender, this.Name);
 		}
 
 		#region IComparable<Customer> Members

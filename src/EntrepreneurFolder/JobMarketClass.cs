@@ -137,7 +137,7 @@ namespace Entrepreneur.World {
 
         public void WeekEnd() {
             //Randomly advertise some job posts
-            if (Rnd.Chance(0.46153846f)) {
+            if (Rnd.Chance(46.153846f)) {
                 byte[] roles = Role.RoleIDs();
                 Role r = new Role(roles[Rnd.Next(roles.Length - 1)]);
                 JobAd ad = new JobAd(null, r, r.MarketPrice() * 0.9f, r.MarketPrice() * 1.1f, false);
@@ -181,7 +181,7 @@ namespace Entrepreneur.World {
             //Migrations: new people during May
             if (Game.Today.Month == 5) {
                 int newPeeps = (int)(StatisticsTotalPeople() * 0.05f);
-                Game.NewsCenter.CreateNews(NewsType.Immigration, NewsSection.Society, newPeeps.ToString());
+                Game.NewsCenter.CreateNews(NewsType.GraduateInvasion, NewsSection.HR, newPeeps.ToString());
                 while (newPeeps > 0) {
                     newPeeps--;
                     Person.GeneratePerson(true);

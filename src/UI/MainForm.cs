@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using Entrepreneur;
-using Entrepreneur.Financial;
 using Entrepreneur.World;
-using Entrepreneur.Utility;
 using Entrepreneur.UI.Mail;
 using Entrepreneur.UI.Calendar;
 using Entrepreneur.UI.FileMenu;
@@ -27,6 +25,8 @@ namespace Entrepreneur.UI
             	ControlBox = false;
                 WindowState = FormWindowState.Maximized;
                 FormBorderStyle = FormBorderStyle.None;
+                StartPosition = FormStartPosition.Manual; // fill the screen also without a window manager (Mono, Xvfb)
+                Bounds = Screen.PrimaryScreen.Bounds;
 			}
             else
             {
@@ -44,11 +44,18 @@ namespace Entrepreneur.UI
 		
         private void CopyBarToDropdown(ref ToolStripMenuItem button, ToolStrip bar)
         {
+            foreach (ToolStripItem item in bar.Items)
+            {
+                ToolStripMenuItem newItem = new ToolStripMenuItem(item.Text, item.Image, new EventHandler(newItem_Click));
+                newItem.Tag = item;
+                newItem.Available = item.Available;
+                button.DropDownItems.Add(newItem);
+            }
         }
 		
 		void newItem_Click(object sender, EventArgs e)
 		{
-			
+			((ToolStripItem)((ToolStripItem)sender).Tag).PerformClick();
 		}
 		
 		private void ShowBar(ToolStrip bar)
@@ -186,9 +193,10 @@ namespace Entrepreneur.UI
 
 		    try
 		    {
+		        OpenForm(null); // before disabling: a disabled form does not close under Mono
 		        this.Enabled = false;
 		        this.Cursor = Cursors.WaitCursor;
-		        OpenForm(null);
+		        menuStrip.Capture = false; // under Mono the clicked menu keeps the mouse: free it for Pause and Stop
 		        InProgress.Show();
 		        
 		        do
@@ -212,6 +220,7 @@ namespace Entrepreneur.UI
 		            	if(Game.Player.Shareholders.Mood > -100.0f)
 		            			MessageBox.Show("You have been sacked by the owners.");
 		            		
+		            	this.Enabled = true; // a disabled form does not close under Mono
 		            	Close();
 		            	return;
 					}
@@ -235,7 +244,7 @@ namespace Entrepreneur.UI
 		        InProgress.Close();
 		        this.Cursor = Cursors.Default;
 		        this.Enabled = true;
-		        this.Select();
+		        if (!IsDisposed) this.Select(); // closed when the player was sacked
 		    }
 		}
 
@@ -276,6 +285,15 @@ namespace Entrepreneur.UI
 			if(menu.QuitMainMenu == true)
 			{
 				this.Close();
+			}
+			else if(menu.GameLoaded)
+			{
+				OpenForm(null);
+				mnuShareholders.Visible = (Game.Player.Shareholders != null);
+				mnuCompany.DropDownItems.Clear();
+				CopyBarToDropdown(ref mnuCompany, barCompany);
+				lblOwners.Visible = true;
+				RefreshStatusBar();
 			}
 		}
 		

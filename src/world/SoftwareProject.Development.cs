@@ -67,6 +67,7 @@ namespace Entrepreneur.World
 			this.OriginalPlan = new ProjectPlan(app.Plan);
 			this.OriginalPlan.IsOriginal = true;
 			this.Plan = app.Plan;
+			this.Plan.IsOriginal = false;
 			this.Price = app.AskingPrice;
 			this.Architecture = app.Architecture;
 			this.Firm = app.Firm;
@@ -254,7 +255,16 @@ namespace Entrepreneur.World
 						if (!this.SwQualityRisk.Roll(t, delay1)) this.SwQualityRiskFailed(t);
 					}
 					
-					if (!wasReadyAlready && t.IsReady()) this.TaskHasBeenCompleted(t);
+					if (!wasReadyAlready && t.IsReady()) {
+						this.TaskHasBeenCompleted(t);
+						//the tasks supporting this one end with it
+						foreach (ProjectTask s in Plan.GetTasks()) {
+							if (s.SupportsTask == t && s.CompletedOn == DateTime.MinValue && s.IsReady()) {
+								s.CompletedOn = Game.Today;
+								this.TaskHasBeenCompleted(s);
+							}
+						}
+					}
 					break;
 				}
 			}
@@ -305,7 +315,7 @@ namespace Entrepreneur.World
 			if (task.Activity == ActivityCode.Documentation) {
 				//user support risk
 				float expertise4 = task.Responsibles.GetBestSkill(SkillCode.Documentation, this.ChallangeRate);
-				if (this.IndustryRestriction != SkillCode.Unknown) expertise4 = (expertise4 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
+				if (this.IndustryRestriction != Industry.None) expertise4 = (expertise4 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
 				if (task.Responsibles.HasCharacter(Characteristics.Creativity, 0)) expertise4 += 2;
 				else if (task.Responsibles.HasCharacter(Characteristics.Creativity, 1)) expertise4 += 1;
 				this.DocumentationRisk.Chance = this.LevelToRiskChance(expertise4);
@@ -314,7 +324,7 @@ namespace Entrepreneur.World
 			if (task.Activity == ActivityCode.Training) {
 				//training risk
 				float expertise2 = task.Responsibles.GetBestSkill(SkillCode.Teaching, this.ChallangeRate);
-				if (this.IndustryRestriction != SkillCode.Unknown) expertise2 = (expertise2 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
+				if (this.IndustryRestriction != Industry.None) expertise2 = (expertise2 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
 				if (task.Responsibles.HasCharacter(Characteristics.Careful, 0)) expertise2 += 2;
 				else if (task.Responsibles.HasCharacter(Characteristics.Careful, 1)) expertise2 += 1;
 				this.TrainingRisk.Chance = this.LevelToRiskChance(expertise2);
@@ -324,7 +334,7 @@ namespace Entrepreneur.World
 				//operation risk
 				float expertise1 = task.Responsibles.GetBestSkill(SkillCode.Teaching, this.ChallangeRate);
 				expertise1 = Math.Max(expertise1, task.Responsibles.GetBestSkill(SkillCode.Testing, this.ChallangeRate));
-				if (this.IndustryRestriction != SkillCode.Unknown) expertise1 = (expertise1 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
+				if (this.IndustryRestriction != Industry.None) expertise1 = (expertise1 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
 				if (task.Responsibles.HasCharacter(Characteristics.Careful, 0)) expertise1 += 2;
 				else if (task.Responsibles.HasCharacter(Characteristics.Careful, 1)) expertise1 += 1;
 				this.GoLiveRisk.Chance = this.LevelToRiskChance(expertise1);
@@ -337,7 +347,7 @@ namespace Entrepreneur.World
 			if (task.Activity == ActivityCode.Analysis || task.Activity == ActivityCode.AnalysisAndDesign || task.Activity == ActivityCode.AgileDevelopment) {
 				//scope gap risk
 				float expertise3 = task.Responsibles.GetBestSkill(SkillCode.Analysis, this.ChallangeRate);
-				if (this.IndustryRestriction != SkillCode.Unknown) expertise3 = (expertise3 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
+				if (this.IndustryRestriction != Industry.None) expertise3 = (expertise3 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
 				if (task.Responsibles.HasCharacter(Characteristics.Teamplayer, 0)) expertise3 += 2;
 				else if (task.Responsibles.HasCharacter(Characteristics.Teamplayer, 1)) expertise3 += 1;
 				this.ScopeGapRisk.Chance = this.LevelToRiskChance(expertise3);
@@ -580,9 +590,9 @@ namespace Entrepreneur.World
 
 			//PR change
 			if (success) {
-				Game.NewsCenter.CreateBusinessNews(Customer, NewsType.SoftwareProjectSuccess, this.Firm.Name, this.Customer.Name);
+				Game.NewsCenter.CreateBusinessNews(Customer, NewsType.SoftwareDelivered, this.Firm.Name, this.Customer.Name);
 			} else {
-				Game.NewsCenter.CreateBusinessNews(Customer, NewsType.SoftwareProjectFailure, this.Customer.Name, this.Firm.Name, this.Customer.Name);
+				Game.NewsCenter.CreateBusinessNews(Customer, NewsType.ProjectTerminated, this.Customer.Name, this.Firm.Name, this.Customer.Name);
 			}
 			//generate software asset based on this project
 			Software s = new Software(this.Firm, this, success);
@@ -616,11 +626,11 @@ namespace Entrepreneur.World
 		{
 			//16 osszetettseg eltitkolasa altal okozott delay
 			int delay = Plan.TotalDays * this.EstimationRisk.Difference / 100;
-			MailBox.ReceiveEventMail("RiskEstimationFailed", ReplyType.OverdueAlert, this, task.GetResponsibleNames(), this.Name, delay.ToString());
+			MailBox.ReceiveEventMail("RiskEstimationFailed", ReplyType.EstimationFailed, this, task.GetResponsibleNames(), this.Name, delay.ToString());
 		}
 		private void DecisionDelayRiskFailed(ProjectTask task)
 		{
-			MailBox.ReceiveEventMail("DecisionDelayFailed", ReplyType.TaskReset, task, this.Customer.Name, task.GetResponsibleNames());
+			MailBox.ReceiveEventMail("DecisionDelayFailed", ReplyType.DecisionDelay, task, this.Customer.Name, task.GetResponsibleNames());
 		}
 		private void PartsDelayRiskFailed(ProjectTask task)
 		{
@@ -628,32 +638,32 @@ namespace Entrepreneur.World
 		}
 		private void ScopeCreepRiskFailed(ProjectTask task)
 		{
-			MailBox.ReceiveEventMail("ScopeCreepFailed", ReplyType.CrisisContact, this, task.GetResponsibleNames(), this.Customer.Name);
+			MailBox.ReceiveEventMail("ScopeCreepFailed", ReplyType.ScopeCreep, this, task.GetResponsibleNames(), this.Customer.Name);
 		}
 		private void SwDefectRiskFailed(ProjectTask task)
 		{
 			int delay = (int)(((float)task.Amount) * this.SwDefectRisk.Difference / 100f);
-			MailBox.ReceiveEventMail("SwDefectFailed", ReplyType.ExtraWork, task, task.GetResponsibleNames(), this.Name, delay.ToString());
+			MailBox.ReceiveEventMail("SwDefectFailed", ReplyType.SwDefects, task, task.GetResponsibleNames(), this.Name, delay.ToString());
 		}
 		private void ScopeGapRiskFailed(ProjectTask task)
 		{
 			int delay = (int)(((float)task.Amount) * this.ScopeGapRisk.Difference * 4 / 100f);
-			MailBox.ReceiveEventMail("ScopeGapFailed", ReplyType.ExtraWork, task, task.GetResponsibleNames(), this.Name, delay.ToString());
+			MailBox.ReceiveEventMail("ScopeGapFailed", ReplyType.ScopeGap, task, task.GetResponsibleNames(), this.Name, delay.ToString());
 		}
 		private void DependencyChangeRiskFailed(ProjectTask task)
 		{
 			int delay = (int)(((float)task.Amount) * this.DependencyChangeRisk.Difference * 4 / 100f);
-			MailBox.ReceiveEventMail("DependencyChangeFailed", ReplyType.ExtraWork, task, task.GetResponsibleNames(), this.Customer.Name, delay.ToString());
+			MailBox.ReceiveEventMail("DependencyChangeFailed", ReplyType.DependencyChange, task, task.GetResponsibleNames(), this.Customer.Name, delay.ToString());
 		}
 		private void IntergrationDefectRiskFailed(ProjectTask task)
 		{
 			int delay = (int)(((float)task.Amount) * 2);
-			MailBox.ReceiveEventMail("IntegrationDefectFailed", ReplyType.DelayNotApproved, task, task.GetResponsibleNames(), this.Name, delay.ToString());
+			MailBox.ReceiveEventMail("IntegrationDefectFailed", ReplyType.IntegrationDefect, task, task.GetResponsibleNames(), this.Name, delay.ToString());
 		}
 		private void SwQualityRiskFailed(ProjectTask task)
 		{
 			int delay = (int)(((float)task.Amount) * this.SwQualityRisk.Difference * 2 / 100f);
-			MailBox.ReceiveEventMail("SwQualityFailed", ReplyType.ExtraWork, task, task.GetResponsibleNames(), this.Name, delay.ToString());
+			MailBox.ReceiveEventMail("SwQualityFailed", ReplyType.SwQuality, task, task.GetResponsibleNames(), this.Name, delay.ToString());
 		}
 		#endregion
 	

@@ -10,18 +10,21 @@ namespace Entrepreneur.Tests
 {
     /// <summary>
     /// The game finds its data files under Application.StartupPath (Config.PATH); under the test host
-    /// that is the SDK's folder, so the shipped Data folder is copied there before any test runs.
+    /// that is the SDK's folder, so the shipped Data and Images folders are copied there before any test runs.
     /// </summary>
     public class GameData : Xunit.Sdk.XunitTestFramework
     {
         public GameData(Xunit.Abstractions.IMessageSink sink) : base(sink)
         {
-            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
-            string to = Path.Combine(Application.StartupPath, "Data");
-            if (Path.GetFullPath(from) == Path.GetFullPath(to)) return;
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from))
-                File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+            foreach (string folder in new[] { "Data", "Images" })
+            {
+                string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, folder);
+                string to = Path.Combine(Application.StartupPath, folder);
+                if (Path.GetFullPath(from) == Path.GetFullPath(to)) return;
+                Directory.CreateDirectory(to);
+                foreach (string file in Directory.GetFiles(from))
+                    File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+            }
         }
     }
 }

@@ -297,7 +297,7 @@ namespace Entrepreneur.World
 
             do
             {
-                int l = Rnd.Next(4);
+                int l = Rnd.Next(5);
                 L = (Layers)Enum.GetValues(typeof(Layers)).GetValue(l);
                 p.Architecture.GetTechnology(L, out level2, out level3);
             } while (level2 == 0 || level3 == 0);

@@ -55,7 +55,7 @@ namespace Entrepreneur.World
             
             foreach (Industry ie in Enum.GetValues(typeof(Industry)))
             {
-                if (ie == Industry.Undefined) continue;
+                if (ie == Industry.None) continue;
 
                 foreach (MarketPlaceEnum me in Enum.GetValues(typeof(MarketPlaceEnum)))
                 {
@@ -121,9 +121,9 @@ namespace Entrepreneur.World
             if (!splash.Active) return;
 
             //Preprocessing, playing the game for some months in advance.
-            int simulationDays = DateTimeHelper.DateDiff(Today, startDate);
+            int simulationDays = DateTimeHelper.DateDiff(Today, StartDate);
             int current = 0;
-            while (Today < startDate)
+            while (Today < StartDate)
             {
                 GoOneDay();
                 current++;
@@ -371,7 +371,7 @@ namespace Entrepreneur.World
             Projects.Remove(sales);
             SoftwareProject proj = new SoftwareProject(sales, app);
             Projects.Add(proj);
-            NewsCenter.CreateBusinessNews(sales.Customer, NewsType.ContractMarket, proj.Customer.Name, proj.Firm.Name);
+            NewsCenter.CreateBusinessNews(sales.Customer, NewsType.ContractSigned, proj.Customer.Name, proj.Firm.Name);
 
         }
 
@@ -469,7 +469,7 @@ namespace Entrepreneur.World
                 {
                     Array ia = Enum.GetValues(typeof(Industry));
                     Industry ie = (Industry)ia.GetValue(Rnd.Next(ia.Length - 1));
-                    if (ie != Industry.Undefined)
+                    if (ie != Industry.None)
                     {
                         Customer c = new Customer(ie, MarketPlaceEnum.Local);
                         Customers.Add(c);

@@ -713,7 +713,7 @@ namespace Entrepreneur.World
 
             if (DateTimeHelper.IsOnWeekend(Game.Today)) return;
 
-            if (!this.IsSick() && Rnd.Chance((Children + 1) * 0.0038314175f))
+            if (!this.IsSick() && Rnd.Chance((Children + 1) * 0.38314175f))
             {
                 SickLeave = (byte)(Rnd.Next(7) + 1);
                 this.Calendar.SetAllDays(Game.NextWorkDay, SickLeave, ActivityCode.SickLeave);
@@ -738,8 +738,8 @@ namespace Entrepreneur.World
             if (DateTimeHelper.IsOnWeekend(Game.Today))
             {
                 foreach (Project weekendProject in projects.ToArray())
-                    if (weekendProject.OvertimeLength == OvertimeLengthEnum.Never ||
-                        weekendProject.OvertimeType == OvertimeTypeEnum.Never)
+                    if (weekendProject.OvertimeLength == OvertimeLengthEnum.None ||
+                        weekendProject.OvertimeType == OvertimeTypeEnum.None)
                         projects.Remove(weekendProject);
             }
 
@@ -774,7 +774,7 @@ namespace Entrepreneur.World
             if (Motivation >= 5) hours += 3;
             if (Motivation == 4) hours += 1;
 
-            if (proj.OvertimeLength == OvertimeLengthEnum.Never || proj.OvertimeType == OvertimeTypeEnum.Never)
+            if (proj.OvertimeLength == OvertimeLengthEnum.None || proj.OvertimeType == OvertimeTypeEnum.None)
                 return hours;
             
             if (proj.OvertimeType == OvertimeTypeEnum.Little)
@@ -789,8 +789,8 @@ namespace Entrepreneur.World
         {
             DateTime meet = proj.GetNextStatusMeeting();
             if (meet == DateTime.MinValue) return;
-            if(this.Calendar.IsAvailable(meet, 1))
-                this.Calendar.CreateTask(meet, ActivityCode.StatusMeeting, 1, proj.Name);
+            if(this.Calendar.IsAvailable(meet, 1, null))
+                this.Calendar.CreateTask(meet, ActivityCode.Statusmeeting, 1, proj.Name);
         }
 
         private void NotifyPlayer(string Message, params string[] parameters)

@@ -177,7 +177,7 @@ namespace Entrepreneur.World
                 if (Firm == Game.MyFirm)
                     MailBox.ReceiveMail("PresentationReady", PresentationWork.Responsibles[0].ToString(), this.Project.Customer.Name, this.Project.Name);
 
-                Employee e = ((Employee)(OfferWork.Responsibles[0]));
+                Employee e = ((Employee)(PresentationWork.Responsibles[0]));
 
                 presentation = e.GetSkillLevel(20, this.Project.ChallangeRate)
                           + this.Architecture.PresentationModifier();

@@ -454,7 +454,7 @@ namespace Entrepreneur.UI.Company
 
         private bool EmployeeHasTaskOnDay(Employee emp, DateTime day)
         {
-            foreach (Project p in Game.MyFirm.Projects)
+            foreach (World.Project p in Game.MyFirm.Projects)
             {
                 if (p is SoftwareProject)
                 {

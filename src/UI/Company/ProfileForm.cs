@@ -154,7 +154,6 @@ namespace Entrepreneur.UI.Company
             this.btnCloseYear.TabIndex = 7;
             this.btnCloseYear.Text = "Start Fiscal Year";
             this.btnCloseYear.UseVisualStyleBackColor = true;
-            this.btnCloseYear.Visible = false;
             this.btnCloseYear.Click += new System.EventHandler(this.btnCloseYear_Click);
             // 
             // gridFinance
@@ -563,7 +562,7 @@ namespace Entrepreneur.UI.Company
                 imgSize = "National";
             }
 
-            imgBuilding.Image = Image.FromFile("Images\\Building" + imgSize + ".jpg");
+            imgBuilding.Image = Image.FromFile(System.IO.Path.Combine(Config.PATH, "Images", "Building" + imgSize + ".jpg"));
 
 
             if (Game.MyFirm.Size == MarketPlaceEnum.Local)

@@ -106,7 +106,7 @@ namespace Entrepreneur.UI.Project
                 else
                     row.Cells["colIcon"].Value = new Bitmap(1, 1);
                 row.Cells["colName"].Value = t.Name;
-                row.Cells["colReady"].Value = t.PercentReady().ToString() + "%";
+                row.Cells["colReady"].Value = (t.PercentReady() * 100).ToString("0") + "%";
 
                 rownum++;
             }

@@ -73,6 +73,11 @@ namespace Entrepreneur.World
                 CompletedOn = Game.Today;
         }
 
+        public bool IsStarted()
+        {
+            return AmountCompleted > 0;
+        }
+
         public DateTime EndDate()
         {
             if (IsReady() && CompletedOn != DateTime.MinValue)

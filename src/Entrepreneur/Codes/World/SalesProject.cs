@@ -109,7 +109,7 @@ namespace Entrepreneur.World
 
         public bool CanApply(SoftwareHouse sw)
         {
-            if (Status != ProjectStatus.Initiation)
+            if (Status != ProjectStatus.New)
                 return false;
 
             if (sw.Size == MarketPlaceEnum.Local && Size == MarketPlaceEnum.Global)
@@ -151,7 +151,7 @@ namespace Entrepreneur.World
 
         public void Apply(SoftwareHouse firm)
         {
-            if (Status != ProjectStatus.Initiation)
+            if (Status != ProjectStatus.New)
                 throw new Exception("Cannot apply to the project in this phase");
 
             ProjectApplication entry = new ProjectApplication(firm, this);
@@ -322,12 +322,13 @@ namespace Entrepreneur.World
 
             if (Applications.Count == 0)
                 CloseProjectWithNoApplicants();
-
+            else
+                Game.SignContract(this, Applications[0]);
         }
 
         private void CloseProjectWithNoApplicants()
         {
-            Game.NewsCenter.CreateBusinessNews(Customer, NewsType.Project_no_supplier, Name, Customer.Name);
+            Game.NewsCenter.CreateBusinessNews(Customer, NewsType.TenderWithoutWinner, Name, Customer.Name);
 
             Console.WriteLine("No applicant for project " + Name);
             if (Rnd.Chance(10))
@@ -345,7 +346,7 @@ namespace Entrepreneur.World
                 }
                 comp.Cash = comp.GetTotalSalary();
 
-                Game.NewsCenter.CreateBusinessNews(comp, NewsType.Business_new_supplier, comp.Name);
+                Game.NewsCenter.CreateBusinessNews(comp, NewsType.NewSoftwareHouse, comp.Name);
             }
 
             this.Budget *= 2;

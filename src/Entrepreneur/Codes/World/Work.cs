@@ -3,7 +3,7 @@ namespace Entrepreneur.World
     [System.Serializable]
     public class Work
     {
-        public System.Collections.Generic.List<Employee> Responsibles = new System.Collections.Generic.List<Employee>();
+        public PersonList Responsibles = new PersonList();
         public float Amount = 0;
         public float AmountCompleted = 0;
 
@@ -21,6 +21,49 @@ namespace Entrepreneur.World
         public bool IsAssigned(Employee employee)
         {
             return Responsibles.Contains(employee);
+        }
+
+        /// <summary>Adds a responsible; null stands for a place whose person is not named yet.</summary>
+        public void Assign(Employee employee)
+        {
+            Responsibles.Add(employee);
+        }
+
+        /// <summary>Removes a responsible; null removes the unnamed places.</summary>
+        public void Remove(Employee employee)
+        {
+            if (employee != null)
+            {
+                Responsibles.Remove(employee);
+                return;
+            }
+
+            PersonList named = new PersonList();
+            foreach (Person p in Responsibles)
+                if (p != null) named.Add(p);
+            Responsibles = named;
+        }
+
+        public bool AnybodyAssigned()
+        {
+            return Responsibles.Count > 0;
+        }
+
+        /// <summary>The names of the responsibles; an unnamed place reads "1 person".</summary>
+        public System.Collections.Generic.IList<string> ResponsibleNames
+        {
+            get
+            {
+                System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+                foreach (Person p in Responsibles)
+                    names.Add(p != null ? p.Name : "1 person");
+                return names;
+            }
+        }
+
+        public string GetResponsibleNames()
+        {
+            return string.Join(", ", ResponsibleNames);
         }
 
         public float PercentReady()

@@ -28,7 +28,7 @@ namespace Entrepreneur.UI.Internet
                     flp.Controls.Add(lbl);
                 }
             }
-            foreach (Company c in Game.ListAllCompany())
+            foreach (World.Company c in Game.ListAllCompany())
             {
                 if (c is Customer)
                 {

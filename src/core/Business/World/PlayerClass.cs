@@ -117,7 +117,7 @@ namespace Entrepreneur.World
 			{
 				string hrview = MyFirm.GetHRViewOnCandidate(candidate);
 				MailBox.ReceiveEventMail("InterviewFeedback",
-					ReplyType.Interview,candidate,candidate.Name,hrview);
+					ReplyType.JobInterview,candidate,candidate.Name,hrview);
 			}
 		}
 	}

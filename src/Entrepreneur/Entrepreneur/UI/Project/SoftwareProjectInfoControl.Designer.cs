@@ -282,14 +282,13 @@ namespace Entrepreneur.UI.Project
             // 
             // btnOpenStatusReport
             // 
-            this.btnOpenStatusReport.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOpenStatusReport.Location = new System.Drawing.Point(755, 1);
+            this.btnOpenStatusReport.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnOpenStatusReport.Location = new System.Drawing.Point(294, 24);
             this.btnOpenStatusReport.Name = "btnOpenStatusReport";
             this.btnOpenStatusReport.Size = new System.Drawing.Size(122, 21);
             this.btnOpenStatusReport.TabIndex = 2;
             this.btnOpenStatusReport.Text = "Open Status Report";
             this.btnOpenStatusReport.UseVisualStyleBackColor = true;
-            this.btnOpenStatusReport.Visible = false;
             this.btnOpenStatusReport.Click += new System.EventHandler(this.btnOpenStatusReport_Click);
             // 
             // webStatusReport
@@ -297,10 +296,10 @@ namespace Entrepreneur.UI.Project
             this.webStatusReport.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                         | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.webStatusReport.Location = new System.Drawing.Point(294, 24);
+            this.webStatusReport.Location = new System.Drawing.Point(294, 48);
             this.webStatusReport.MinimumSize = new System.Drawing.Size(20, 20);
             this.webStatusReport.Name = "webStatusReport";
-            this.webStatusReport.Size = new System.Drawing.Size(593, 229);
+            this.webStatusReport.Size = new System.Drawing.Size(593, 205);
             this.webStatusReport.TabIndex = 1;
             // 
             // lblStatusReportHeader

@@ -412,7 +412,7 @@ namespace Entrepreneur.UI.Project
                 if (t.IsReady())
                     r.ReadOnly = true;
                 r.Cells["colName"].Value = t.Name;
-                r.Cells["colReady"].Value = t.PercentReady().ToString() + "%";
+                r.Cells["colReady"].Value = (t.PercentReady() * 100).ToString("0") + "%";
                 int j = 5;
                 foreach (Employee p in cols)
                 {
@@ -589,15 +589,7 @@ namespace Entrepreneur.UI.Project
             webStatusReport.Show();
             lblStatusReportHeader.Text = "Status report on " + report.Date.ToShortDateString();
             if (report.Date.AddDays(7) < Game.Today) lblStatusReportHeader.Text += " (old)";
-            if (webStatusReport.Document == null)
-            {
-                webStatusReport.Navigate("about:blank");
-            }
-            else
-            {
-                webStatusReport.Document.OpenNew(true);
-            }
-            webStatusReport.Document.Write(report.Report);
+            webStatusReport.DocumentText = report.Report;
             btnOpenStatusReport.Enabled = true;
         }
 
@@ -646,7 +638,7 @@ namespace Entrepreneur.UI.Project
         /// <param name="e"></param>
         private void btnAutoStatusMeeting_Click(object sender, EventArgs e)
         {
-            Game.Player.Calendar.AutoCreateTask(ActivityCode.StatusMeeting, MyProject.Name);
+            Game.Player.Calendar.AutoCreateTask(ActivityCode.Statusmeeting, MyProject.Name);
             LoadStatusReport();
             LoadMetrics();
         }

@@ -1,0 +1,269 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Entrepreneur.UI.Company;
+using Entrepreneur.UI.MainForms;
+using Entrepreneur.World;
+using Xunit;
+
+namespace Entrepreneur.Tests
+{
+    public class CompanyTests
+    {
+        /// <summary>The player's firm alone: no customers, rivals or people yet.</summary>
+        static void NewFirm(bool ownCompany)
+        {
+            Game.Today = new DateTime(2010, 1, 4);
+            Game.Economy = EconomyClass.ListEconomies()[0];
+            Game.People.Clear();
+            Game.Customers.Clear();
+            Game.Competitions.Clear();
+            Game.Projects.Clear();
+            MailBox.Clear();
+            Game.MyFirm = new PlayerCompany(MarketPlaceEnum.Local);
+            Game.MyFirm.Active = true;
+            Game.JobMarket = new JobMarketClass();
+            Game.JobMarket.Initialize();
+            Game.Player = new PlayerClass("Tester", ownCompany);
+        }
+
+        static PlayerEmployee Hire()
+        {
+            Person p = Person.GeneratePerson(true);
+            Role role = Role.BestMatchingRole(p);
+            return (PlayerEmployee)Game.MyFirm.HirePerson(p, role, role.MarketPrice());
+        }
+
+        /// <summary>A private control of one of the company forms.</summary>
+        static T Get<T>(Form form, string field)
+        {
+            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        static void NextDay()
+        {
+            Game.Today = Game.NextDay;
+        }
+
+        // Job 12: the player's ad draws an applicant through the job market's day loop; he is interviewed,
+        // gets an offer, accepts it and starts on the start day.
+        [Fact]
+        public void AnAdDrawsACandidateWhoIsInterviewedAndHiredOnTheStartDay()
+        {
+            NewFirm(true);
+            UnemployedPerson anna = Person.GeneratePerson(true);
+            Role role = anna.PositionLookingFor;
+
+            using (RecruitmentForm form = new RecruitmentForm())
+            {
+                form.Show();
+                Get<ComboBox>(form, "cmbPosition").SelectedItem = role.GetClassName();
+                Get<NumericUpDown>(form, "numSalaryTo").Value = 10000000;
+                Get<CheckBox>(form, "chkStartImmediately").Checked = true;
+                Get<Button>(form, "btnPlaceAd").PerformClick();
+
+                JobAd ad = Assert.Single(Game.MyFirm.JobAds);
+                Assert.Equal(role.GetClassName(), ad.Position.GetClassName());
+                Assert.True(ad.Open);
+
+                // a weekday: people look for a job on half of the days and see an ad by chance
+                for (int i = 0; i < 5000 && !ad.Candidates.Contains(anna); i++)
+                    Game.JobMarket.GoOneDay();
+                Assert.True(ad.Candidates.Contains(anna));
+                Assert.Contains(MailBox.Inbox.Mails, m => m.Reply == ReplyType.CandidateAppliedJob && m.ReplyObject == anna);
+
+                Get<ListView>(form, "lstAds").Items[0].Selected = true;
+                ListView candidates = Get<ListView>(form, "lstCandidates");
+                candidates.Items.Cast<ListViewItem>().First(it => it.Tag == anna).Selected = true;
+
+                Get<Button>(form, "btnInterview").PerformClick();
+                CalendarTask interview = Game.Player.Calendar.FindTask(ActivityCode.Interview, anna.Name);
+                Assert.NotNull(interview);
+                Game.Today = interview.StartTime.Date;
+                Game.Player.GoOneDay();
+                Assert.True(ad.Interviewed.Contains(anna));
+                Assert.Contains(MailBox.Inbox.Mails, m => m.Reply == ReplyType.JobInterview && m.ReplyObject == anna);
+
+                Get<Button>(form, "btnOffer").PerformClick();
+                Get<Button>(form, "btnOffer").PerformClick(); // one offer only
+                Assert.Same(anna, Assert.Single(Game.JobMarket.ListMyOffers(Game.MyFirm)).Candidate);
+            }
+
+            JobOffer made = Game.JobMarket.ListMyOffers(Game.MyFirm)[0];
+            while (Game.MyFirm.Employees.Count == 0 && Game.Today < made.ExpiresOn.AddDays(5))
+            {
+                NextDay();
+                Game.JobMarket.GoOneDay();
+            }
+            Assert.Equal(made.ExpiresOn.AddDays(1), Game.Today);   // start immediately: the day after accepting
+            Assert.Equal(anna.Name, Game.MyFirm.Employees[0].Name);
+        }
+
+        // Job 13: a PR event booked for a day costs the media-event price on that day and raises PR.
+        [Fact]
+        public void APrEventCostsThePriceAndRaisesPrOnItsDay()
+        {
+            NewFirm(true);
+            DateTime eventDay = Game.Today.AddDays(2);
+            double cash = Game.MyFirm.Cash;
+            float pr = Game.MyFirm.PR;
+
+            using (PublicRelationsForm form = new PublicRelationsForm())
+            {
+                form.Show();
+                Get<DateTimePicker>(form, "dtpDate").Value = eventDay;
+                Get<Button>(form, "btnBook").PerformClick();
+                Assert.Contains(eventDay.ToShortDateString(), Get<Label>(form, "lblEvents").Text);
+            }
+
+            while (Game.Today < eventDay)
+            {
+                Game.Player.GoOneDay();
+                NextDay();
+            }
+            Assert.Equal(cash, (double)Game.MyFirm.Cash, 2);
+            Assert.Equal(pr, Game.MyFirm.PR);
+
+            Game.Player.GoOneDay();
+            Assert.Equal(cash - Currency.GetPrice("mediaevent"), (double)Game.MyFirm.Cash, 2);
+            Assert.Equal(pr + 0.2f, Game.MyFirm.PR, 4);
+            Assert.Contains(Game.MyFirm.AccountingJournal, j => j.Contains("|Other|PR event|"));
+        }
+
+        // Job 14: a day of a training course raises the skill; internal training stops at the trainer's level.
+        [Fact]
+        public void TrainingDaysRaiseTheSkillUpToTheTrainersLevel()
+        {
+            NewFirm(true);
+            PlayerEmployee trainee = Hire(), trainer = Hire(), student = Hire();
+            byte skill = SkillLibrary.Skills[0].ID, course = SkillLibrary.Skills[1].ID;
+            trainee.Skills.RemoveAll(s => s.ID == skill);
+            trainee.Skills.Add(new SkillEntry(skill, 1.0f));
+            trainer.Skills.RemoveAll(s => s.ID == skill);
+            trainer.Skills.Add(new SkillEntry(skill, 1.01f));
+            float before = student.Skills.GetSkillLevel(course);
+            DateTime first = Game.NextWorkDay;
+
+            using (HRForm form = new HRForm())
+            {
+                form.Show();
+                ComboBox employee = Get<ComboBox>(form, "cmbEmployee"), type = Get<ComboBox>(form, "cmbType");
+                ComboBox skills = Get<ComboBox>(form, "cmbSkill");
+                employee.SelectedItem = trainee;
+                type.SelectedIndex = 1;
+                skills.SelectedItem = SkillLibrary.GetSkill(skill);
+                Get<ComboBox>(form, "cmbTrainer").SelectedItem = trainer;
+                Get<NumericUpDown>(form, "numDays").Value = 2;
+                Get<Button>(form, "btnBook").PerformClick();
+
+                employee.SelectedItem = student;
+                type.SelectedIndex = 2;
+                skills.SelectedItem = SkillLibrary.GetSkill(course);
+                Get<NumericUpDown>(form, "numDays").Value = 1;
+                Get<Button>(form, "btnBook").PerformClick();
+                Assert.Equal(5, Get<ListView>(form, "lstTrainings").Items.Count);
+            }
+
+            CalendarTask booked = trainee.Calendar.GetDay(first)[0];
+            Assert.Equal(ActivityCode.InternalTraining, booked.Activity);
+            Assert.Equal(skill, Convert.ToByte(booked.Parameters[0]));
+            Assert.Equal(ActivityCode.InternalTraining, trainer.Calendar.GetDay(first)[0].Activity);
+
+            NextDay();
+            Game.MyFirm.GoOneDay();
+            Assert.Equal(before + 0.02f, student.Skills.GetSkillLevel(course), 4);
+            Assert.Equal(1.01f, trainee.Skills.GetSkillLevel(skill), 4);   // +0.02 would pass the trainer
+            NextDay();
+            Game.MyFirm.GoOneDay();
+            Assert.Equal(1.01f, trainee.Skills.GetSkillLevel(skill), 4);
+            Assert.Equal(1.01f, trainer.Skills.GetSkillLevel(skill), 4);
+        }
+
+        // Job 17: a shareholder meeting gives a mission; the month's result and a missed mission move the mood.
+        [Fact]
+        public void AShareholderMeetingAndTheResultsMoveTheMood()
+        {
+            NewFirm(false);
+            ShareholdersClass owners = Game.Player.Shareholders;
+            DateTime meeting = Game.NextWorkDay;
+
+            using (ShareholdersForm form = new ShareholdersForm())
+            {
+                form.Show();
+                Get<DateTimePicker>(form, "dtpDate").Value = meeting;
+                Get<Button>(form, "btnBook").PerformClick();
+                Assert.Contains(meeting.ToShortDateString(), Get<Label>(form, "lblMeetings").Text);
+            }
+            NextDay();
+            Game.Player.GoOneDay();
+            Assert.NotEqual((ShareholderMissionType)0, owners.Mission);
+
+            float mood = owners.Mood;
+            Game.MyFirm.CashTransaction(GL.SoftwareDelivery, "Delivery", 100000);
+            Game.Player.MonthEnd();
+            Assert.Equal(mood + 0.2f, owners.Mood, 4);
+            using (ShareholdersForm form = new ShareholdersForm())
+                Assert.Contains(owners.GetMissionText(), Get<Label>(form, "lblGoal").Text);
+
+            Game.Today = owners.MissionDeadline.AddDays(1);  // nothing was done
+            Game.Player.WeekEnd();
+            Assert.Equal(mood - 0.8f, owners.Mood, 4);
+            Assert.Equal((ShareholderMissionType)0, owners.Mission);
+        }
+
+        // Job 8: closing the year needs a business plan for every account; the office grows with staff and
+        // references and can move back.
+        [Fact]
+        public void ClosingTheYearNeedsAFullPlanAndTheOfficeSizeFollowsItsRules()
+        {
+            Config.WORLD_PREPROCESSING_MONTHS = 0;
+            using (SplashForm splash = new SplashForm())
+                Game.NewGame("Tester", new DateTime(2010, 1, 4), EconomyClass.ListEconomies()[0], true, splash);
+
+            GL[] accounts = (GL[])Enum.GetValues(typeof(GL));
+            foreach (GL a in accounts.Skip(1))
+                Game.MyFirm.BusinessPlan[a] = 1000;
+            using (ProfileForm form = new ProfileForm())
+            {
+                form.Show();
+                Button close = Get<Button>(form, "btnCloseYear");
+                close.PerformClick();
+                Assert.False(Game.MyFirm.FiscalYearClosed);
+                Game.MyFirm.BusinessPlan[accounts[0]] = 1000;
+                close.PerformClick();
+                Assert.True(Game.MyFirm.FiscalYearClosed);
+            }
+
+            for (int i = 0; i < 10; i++)
+                Hire();
+            Cheater.GenerateProject();
+            SoftwareProject project = Game.MyFirm.SoftwareProjects[0];
+            for (int i = 0; i < 2; i++)
+                Game.MyFirm.Softwares.Add(new Software(Game.MyFirm, project, true));
+            using (ProfileForm form = new ProfileForm())
+            {
+                form.Show();
+                Assert.False(Get<Button>(form, "btnMarketIncrease").Enabled);
+                Assert.False(Get<Button>(form, "btnMarketDecrease").Enabled);
+            }
+            Game.MyFirm.Softwares.Add(new Software(Game.MyFirm, project, true));
+            using (ProfileForm form = new ProfileForm())
+            {
+                form.Show();
+                Button up = Get<Button>(form, "btnMarketIncrease");
+                Assert.True(up.Enabled);
+                up.PerformClick();
+            }
+            Assert.Equal(MarketPlaceEnum.National, Game.MyFirm.Size);
+            using (ProfileForm form = new ProfileForm())
+            {
+                form.Show();
+                Assert.False(Get<Button>(form, "btnMarketIncrease").Enabled);   // 50 staff and 9 references
+                Get<Button>(form, "btnMarketDecrease").PerformClick();
+            }
+            Assert.Equal(MarketPlaceEnum.Local, Game.MyFirm.Size);
+        }
+    }
+}
