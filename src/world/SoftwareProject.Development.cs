@@ -468,7 +468,7 @@ namespace Entrepreneur.World
 				string table = "";
 				foreach (ProjectTask t in this.Plan.GetTasks()) {
 					if ((t.IsReady() && t.EndDate() >= fromDate) || this.Plan.GetCurrentTasks().Contains(t)) {
-						table += string.Format("<tr><td>{0}</td><td>{1}</td><td>{2}</td><td>{3}</td></tr>", t.Name, t.GetResponsibleNames(), t.EndDate().ToShortDateString(), t.PercentReady().ToString()+"%");
+						table += string.Format("<tr><td>{0}</td><td>{1}</td><td>{2}</td><td>{3}</td></tr>", t.Name, t.GetResponsibleNames(), t.EndDate().ToShortDateString(), (t.PercentReady() * 100).ToString("0")+"%");
 						i += 1;
 					}
 				}

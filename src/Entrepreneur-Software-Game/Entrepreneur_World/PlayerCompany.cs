@@ -289,7 +289,9 @@ namespace Entrepreneur.World
             if (level1 != 255)
                 return level1;
 
-            SoftwareProject p = (SoftwareProject)task.GetProjectParameter();
+            SoftwareProject p = task.GetProjectParameter() as SoftwareProject;
+            if (p == null)
+                return 0;
 
             Layers L;
             byte level2;

@@ -508,6 +508,8 @@ namespace Entrepreneur.UI.Company
 
         private void gridFinance_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
+            gridFinance.Rows[gridFinance.Rows.Count - 1].Cells["colPlan"].Value = null; // the total must not count itself
+            gridFinance.Rows[gridFinance.Rows.Count - 1].Cells["colPlan"].Value = SumOfCells(colPlan.Index);
         }
 
         private void gridFinance_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)

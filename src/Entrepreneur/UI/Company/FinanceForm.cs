@@ -121,7 +121,7 @@ namespace Entrepreneur.UI.Company
             }
             else if (acct == GL.Office)
             {
-                return new Currency(-Currency.GetPrice("office")*months);
+                return new Currency(-Currency.GetPrice("office")*(Game.MyFirm.Employees.Count + 1)*months); // rent is per person, as SoftwareHouse.cs pays it
             }
             else if (acct == GL.Salary)
             {

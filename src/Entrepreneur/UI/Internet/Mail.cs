@@ -35,7 +35,7 @@ namespace Entrepreneur.World
         }
         public bool CanReply
         {
-            get { return Reply != ReplyType.None && Reply != ReplyType.Replied; }
+            get { return Reply != ReplyType.None && Reply != ReplyType.Replied && !(ReplyObject is ProjectTask && ((ProjectTask)ReplyObject).Project == null); }
         }
         public bool Replied
         {     get { return Reply == ReplyType.Replied; }   }

@@ -37,19 +37,21 @@ namespace Entrepreneur.World
 					}
 					else if(task.Activity == ActivityCode.Statusmeeting)
 					{
-						SoftwareProject project = (SoftwareProject)task.GetProjectParameter();
+						SoftwareProject project = task.GetProjectParameter() as SoftwareProject;
 						if(project != null)
 							project.HoldStatusMeeting();
 					}
 					else if(task.Activity == ActivityCode.Kickoff)
 					{
-						SoftwareProject project = (SoftwareProject)task.GetProjectParameter();
-						project.HoldKickoffMeeting();
+						SoftwareProject project = task.GetProjectParameter() as SoftwareProject;
+						if(project != null)
+							project.HoldKickoffMeeting();
 					}
 					else if(task.Activity == ActivityCode.Golive)
 					{
-						SoftwareProject project = (SoftwareProject)task.GetProjectParameter();
-						project.GoLive();
+						SoftwareProject project = task.GetProjectParameter() as SoftwareProject;
+						if(project != null)
+							project.GoLive();
 					}
 					else if(task.Activity == ActivityCode.PREvent)
 					{
