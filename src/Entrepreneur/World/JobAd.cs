@@ -82,6 +82,8 @@ namespace Entrepreneur.World
         /// </summary>
         public void MakeOffer(SoftwareHouse firm, Person candidate)
         {
+            foreach (JobOffer offer in Game.JobMarket.JobOffers)
+                if (offer.Firm == firm && offer.Candidate == candidate) return; // one offer a firm
             Currency salary = candidate.SalaryExpectation;
             if (salary < SalaryFrom) salary = SalaryFrom;
             if (salary > SalaryTo) salary = SalaryTo;
