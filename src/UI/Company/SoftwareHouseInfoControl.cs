@@ -26,15 +26,9 @@ namespace Entrepreneur.UI.Internet
             lblInfo.Dock = DockStyle.Top;
             lblInfo.Height = 80;
 
-            lstReferences = new ListView();
+            lstReferences = Company.SoftwaresForm.CreateReferenceList();
             lstReferences.Dock = DockStyle.Top;
             lstReferences.Height = 180;
-            lstReferences.View = View.Details;
-            lstReferences.FullRowSelect = true;
-            lstReferences.Columns.Add("Software", 200);
-            lstReferences.Columns.Add("Customer", 200);
-            lstReferences.Columns.Add("Industry", 120);
-            lstReferences.Columns.Add("Success", 80);
 
             gridRelationships = new DataGridView();
             gridRelationships.Dock = DockStyle.Fill;
@@ -65,15 +59,7 @@ namespace Entrepreneur.UI.Internet
                 + "Staff: " + firm.Employees.Count.ToString() + Environment.NewLine
                 + "References: " + firm.Softwares.Count.ToString();
 
-            lstReferences.Items.Clear();
-            foreach (Software sw in firm.Softwares)
-            {
-                ListViewItem item = new ListViewItem(sw.Name);
-                item.SubItems.Add(sw.Customer.Name);
-                item.SubItems.Add(sw.Industry.ToString());
-                item.SubItems.Add(sw.Success ? "Success" : "Failure");
-                lstReferences.Items.Add(item);
-            }
+            Company.SoftwaresForm.ListReferences(lstReferences, firm);
 
             gridRelationships.Rows.Clear();
             foreach (RelationShipEntity entity in firm.Relationship)
