@@ -315,7 +315,7 @@ namespace Entrepreneur.World
 			if (task.Activity == ActivityCode.Documentation) {
 				//user support risk
 				float expertise4 = task.Responsibles.GetBestSkill(SkillCode.Documentation, this.ChallangeRate);
-				if (this.IndustryRestriction != Industry.None) expertise4 = (expertise4 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
+				if (this.IndustryRestriction != SkillCode.Unknown) expertise4 = (expertise4 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
 				if (task.Responsibles.HasCharacter(Characteristics.Creativity, 0)) expertise4 += 2;
 				else if (task.Responsibles.HasCharacter(Characteristics.Creativity, 1)) expertise4 += 1;
 				this.DocumentationRisk.Chance = this.LevelToRiskChance(expertise4);
@@ -324,7 +324,7 @@ namespace Entrepreneur.World
 			if (task.Activity == ActivityCode.Training) {
 				//training risk
 				float expertise2 = task.Responsibles.GetBestSkill(SkillCode.Teaching, this.ChallangeRate);
-				if (this.IndustryRestriction != Industry.None) expertise2 = (expertise2 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
+				if (this.IndustryRestriction != SkillCode.Unknown) expertise2 = (expertise2 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
 				if (task.Responsibles.HasCharacter(Characteristics.Careful, 0)) expertise2 += 2;
 				else if (task.Responsibles.HasCharacter(Characteristics.Careful, 1)) expertise2 += 1;
 				this.TrainingRisk.Chance = this.LevelToRiskChance(expertise2);
@@ -334,7 +334,7 @@ namespace Entrepreneur.World
 				//operation risk
 				float expertise1 = task.Responsibles.GetBestSkill(SkillCode.Teaching, this.ChallangeRate);
 				expertise1 = Math.Max(expertise1, task.Responsibles.GetBestSkill(SkillCode.Testing, this.ChallangeRate));
-				if (this.IndustryRestriction != Industry.None) expertise1 = (expertise1 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
+				if (this.IndustryRestriction != SkillCode.Unknown) expertise1 = (expertise1 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
 				if (task.Responsibles.HasCharacter(Characteristics.Careful, 0)) expertise1 += 2;
 				else if (task.Responsibles.HasCharacter(Characteristics.Careful, 1)) expertise1 += 1;
 				this.GoLiveRisk.Chance = this.LevelToRiskChance(expertise1);
@@ -347,7 +347,7 @@ namespace Entrepreneur.World
 			if (task.Activity == ActivityCode.Analysis || task.Activity == ActivityCode.AnalysisAndDesign || task.Activity == ActivityCode.AgileDevelopment) {
 				//scope gap risk
 				float expertise3 = task.Responsibles.GetBestSkill(SkillCode.Analysis, this.ChallangeRate);
-				if (this.IndustryRestriction != Industry.None) expertise3 = (expertise3 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
+				if (this.IndustryRestriction != SkillCode.Unknown) expertise3 = (expertise3 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
 				if (task.Responsibles.HasCharacter(Characteristics.Teamplayer, 0)) expertise3 += 2;
 				else if (task.Responsibles.HasCharacter(Characteristics.Teamplayer, 1)) expertise3 += 1;
 				this.ScopeGapRisk.Chance = this.LevelToRiskChance(expertise3);

@@ -1,10 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Entrepreneur.UI;
 using Entrepreneur.UI.Mail;
 using Entrepreneur.UI.MainForms;
+using Entrepreneur.UI.Project;
 using Entrepreneur.World;
 using Xunit;
 
@@ -142,11 +144,22 @@ namespace Entrepreneur.Tests
                 Assert.Equal(tenders + 3, Game.BusinessOpportunities.Count); // its tender became the contract
             }
 
-            Risk risk = new Risk(0); // Alt+4 on a risk row
-            Assert.True(risk.Roll());
-            risk.WillFail();
-            Assert.False(risk.Roll());
-            Assert.True(risk.Roll());
+            using (Form host = new Form())
+            using (SoftwareProjectInfoControl info = new SoftwareProjectInfoControl())
+            {
+                host.Controls.Add(info);
+                host.Show();
+                info.LoadProject(Game.MyFirm.SoftwareProjects.Last());
+                BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+                DataGridView risks = (DataGridView)typeof(SoftwareProjectInfoControl).GetField("gridRisks", hidden).GetValue(info);
+                risks.ClearSelection();
+                risks.Rows[1].Selected = true;   // Alt+4 on a risk row
+                typeof(SoftwareProjectInfoControl).GetMethod("gridRisks_KeyDown", hidden)
+                    .Invoke(info, new object[] { risks, new KeyEventArgs(Keys.Alt | Keys.D4) });
+                Risk risk = (Risk)risks.Rows[1].Tag;
+                Assert.False(risk.Roll(0, 100));
+                Assert.True(risk.Roll(0, 100));   // it fails once
+            }
         }
     }
 }

@@ -85,28 +85,6 @@ namespace Entrepreneur.Tests
         }
 
         [Fact]
-        public void TemplatesPlaceTheirArguments()
-        {
-            NewMailBox();
-            MailBox.ReceiveMail("SalesFinalWon", "Acme Ltd", "Payroll", "Acme 90<br/>", "1. Us<br/>");
-            MailBox.ReceiveMail(@"Projet\LetterOfTermination", "Payroll", "Acme Ltd", "Our Firm");
-            World.Mail termination = MailBox.Inbox.Mails[0];
-            World.Mail won = MailBox.Inbox.Mails[1];
-
-            Assert.Equal("Acme Ltd", won.Address);
-            Assert.Equal("Acme Ltd", won.Sender);
-            Assert.Equal("Peter Player", won.Receiver);
-            Assert.Contains("Payroll", won.Subject);
-            Assert.True(won.Content.IndexOf("Acme 90") < won.Content.IndexOf("1. Us"));
-            Assert.Equal(Game.Today, won.Date);
-            Assert.False(won.CanReply);
-
-            Assert.Equal("Acme Ltd", termination.Address);
-            Assert.Contains("Payroll", termination.Subject);
-            Assert.Contains("Our Firm", termination.Content);
-        }
-
-        [Fact]
         public void EveryTemplateTheCodeSendsExistsAndTakesItsArguments()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;

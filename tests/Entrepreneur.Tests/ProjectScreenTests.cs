@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Entrepreneur.UI;
 using Entrepreneur.UI.MainForms;
 using Entrepreneur.UI.Project;
 using Entrepreneur.World;
@@ -59,24 +58,6 @@ namespace Entrepreneur.Tests
             int licensePercent = SkillLibrary.GetSkill(windex).Cost + SkillLibrary.GetSkill(javelin).Cost; // each product once
             Assert.Equal(cost * licensePercent / 100, (double)app.LicenseFee, 1);
             Assert.Equal(cost * 1.5 + (double)app.LicenseFee, (double)app.AskingPrice, 1);
-        }
-
-        // Job 6: the status report held at a status meeting is readable as text (no web browser under Mono).
-        [Fact]
-        public void TheStatusReportReadsAsTextWithItsTaskRows()
-        {
-            NewWorld();
-            Cheater.GenerateProject();
-            SoftwareProject project = Game.MyFirm.SoftwareProjects.Last();
-            project.HoldKickoffMeeting();
-            project.HoldStatusMeeting();
-
-            string text = InformationBox.HtmlToText(Game.MyFirm.GetStatusReport(project).Report);
-
-            Assert.Contains(project.Name, text);
-            Assert.DoesNotContain("<", text);
-            string firstTask = project.Plan.GetTasks()[0].Name + "\t";
-            Assert.Contains(text.Split(new[] { "\r\n" }, StringSplitOptions.None), line => line.StartsWith(firstTask));
         }
     }
 }

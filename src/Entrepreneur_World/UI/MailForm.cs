@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Entrepreneur.World;
 
@@ -185,7 +184,7 @@ namespace Entrepreneur.UI.Mail
             }
             lblHeader.Text = string.Format("From: {0}\nTo: {1}\nDate: {2}\nSubject: {3}",
                 mail.Sender, mail.Receiver, mail.Date.ToLongDateString(), mail.Subject);
-            txtContent.Text = HtmlToText(mail.Content);
+            txtContent.Text = InformationBox.HtmlToText(mail.Content);
             mail.MarkRead();
             if (mail.CanReply)
             {
@@ -230,19 +229,6 @@ namespace Entrepreneur.UI.Mail
             GameForm game = MdiParent as GameForm;
             if (game != null)
                 game.RefreshStatusBar();
-        }
-
-        /// <summary>
-        /// The mails are written in HTML; shows them as plain text
-        /// </summary>
-        private static string HtmlToText(string html)
-        {
-            string text = Regex.Replace(html, @"\s+", " ");
-            text = Regex.Replace(text, @"<br\s*/?>\s*", "\r\n", RegexOptions.IgnoreCase);
-            text = Regex.Replace(text, @"\s*</p>\s*", "\r\n\r\n", RegexOptions.IgnoreCase);
-            text = Regex.Replace(text, @"\s*</?(li|ul|tr|table|div)[^>]*>\s*", "\r\n", RegexOptions.IgnoreCase);
-            text = Regex.Replace(text, @"<[^>]*>", "");
-            return System.Net.WebUtility.HtmlDecode(text).Trim();
         }
     }
 }
