@@ -8,8 +8,9 @@ namespace Entrepreneur.Tests
         public class Target
         {
             public float Total;
+            public System.Collections.Generic.List<float> Added = new System.Collections.Generic.List<float>();
             public string Said = "";
-            public void Add(float amount) { Total += amount; }
+            public void Add(float amount) { Total += amount; Added.Add(amount); }
             public void Say(string text, int times) { for (int i = 0; i < times; i++) Said += text; }
         }
 
@@ -26,6 +27,11 @@ namespace Entrepreneur.Tests
 
             Assert.Equal(10.5f, target.Total);
             Assert.Equal("ababab", target.Said);
+
+            // the documented signed argument, chains run left to right, each bracket with its own pair
+            target.Added.Clear();
+            engine.Exec("Add(-0.1000); Add(+0.1); Add(10-2-3); Add(8/4/2); Add((1+2)*(3+4)); Add(5-(1-3)*2)");
+            Assert.Equal(new float[] { -0.1f, 0.1f, 5, 1, 21, 9 }, target.Added);
         }
 
         [Fact]

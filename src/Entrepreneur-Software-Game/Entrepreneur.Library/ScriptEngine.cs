@@ -116,19 +116,22 @@ namespace Entrepreneur
         {
             string arg = argument.Trim();
 
-            // check between brackets
-            int posOpenBracket = arg.IndexOf('(');
-            if (posOpenBracket >= 0)
+            // check between brackets, innermost pair first
+            int posLast;
+            while ((posLast = arg.IndexOf(')')) >= 0)
             {
-                int posLast = arg.LastIndexOf(')');
+                int posOpenBracket = arg.LastIndexOf('(', posLast);
                 string Substatement = arg.Substring(posOpenBracket + 1, posLast - posOpenBracket - 1);
                 arg = arg.Substring(0, posOpenBracket) + EvaluateArgument(Substatement) + arg.Remove(0, posLast + 1);
             }
 
-            // check expression: a+b
-            int posOpp = arg.IndexOfAny("+-".ToCharArray());
+            // check expression: a+b, split at the last operator to run left to right; a sign belongs to its number
+            int posOpp = -1;
+            for (int i = arg.Length - 1; i > 0 && posOpp < 0; i--)
+                if ("+-".IndexOf(arg[i]) >= 0 && "+-*/".IndexOf(arg[i - 1]) < 0)
+                    posOpp = i;
             if (posOpp <0)
-                posOpp = arg.IndexOfAny("*/".ToCharArray());
+                posOpp = arg.LastIndexOfAny("*/".ToCharArray());
 
             if (posOpp < 0)
                 return arg;
