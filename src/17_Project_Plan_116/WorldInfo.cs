@@ -411,19 +411,19 @@ namespace Entrepreneur.World
             if (option == "keeporiginal") {
                 Game.MyFirm.ChangeRelationship(sw.Customer, -0.5f);
             } else if (option == "change") {
-                task.Amount *= (1f + sw.ScopeGapRisk.Difference * 4f / 100f);
+                task.Amount *= (1f + sw.DependencyChangeRisk.Difference * 4f / 100f);
                 sw.Plan.UpdateFutureTaskDates();
                 Game.MyFirm.ChangeRelationship(sw.Customer, 1f);
             } else if (option == "changemajor") {
-                task.Amount *= (1f + sw.ScopeGapRisk.Difference * 2f / 100f);
+                task.Amount *= (1f + sw.DependencyChangeRisk.Difference * 2f / 100f);
                 sw.Plan.UpdateFutureTaskDates();
                 Game.MyFirm.ChangeRelationship(sw.Customer, 0.5f);
             } else if (option == "extramoney") {
-                task.Amount *= (1f + sw.ScopeGapRisk.Difference * 4f / 100f);
+                task.Amount *= (1f + sw.DependencyChangeRisk.Difference * 4f / 100f);
                 sw.Plan.UpdateFutureTaskDates();
-                sw.Price *= (1f + sw.ScopeGapRisk.Difference * 4f / 100f);
+                sw.Price *= (1f + sw.DependencyChangeRisk.Difference * 4f / 100f);
             } else if (option == "extratime") {
-                task.Amount *= (1f + sw.ScopeGapRisk.Difference * 4f / 100f);
+                task.Amount *= (1f + sw.DependencyChangeRisk.Difference * 4f / 100f);
                 sw.Plan.UpdateFutureTaskDates();
                 sw.OriginalPlan = sw.Plan.ScaleTimePlan(1f, true);
             } else {

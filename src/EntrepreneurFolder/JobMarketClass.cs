@@ -130,6 +130,7 @@ namespace Entrepreneur.World {
                 } else
                     if (offer.Accepted && offer.WorkStartsOn <= Game.Today) {
                     offer.Firm.HirePerson(offer.Candidate, offer.Position, offer.Salary);
+                    foreach (JobAd ad in JobAds) { ad.Candidates.Remove(offer.Candidate); ad.Interviewed.Remove(offer.Candidate); }
                     JobOffers.Remove(offer);
                 }
             }

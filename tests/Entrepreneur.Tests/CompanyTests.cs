@@ -91,6 +91,7 @@ namespace Entrepreneur.Tests
                 Assert.Same(anna, Assert.Single(Game.JobMarket.ListMyOffers(Game.MyFirm)).Candidate);
             }
 
+            JobAd placed = Game.MyFirm.JobAds[0];
             JobOffer made = Game.JobMarket.ListMyOffers(Game.MyFirm)[0];
             while (Game.MyFirm.Employees.Count == 0 && Game.Today < made.ExpiresOn.AddDays(5))
             {
@@ -99,6 +100,8 @@ namespace Entrepreneur.Tests
             }
             Assert.Equal(made.ExpiresOn.AddDays(1), Game.Today);   // start immediately: the day after accepting
             Assert.Equal(anna.Name, Game.MyFirm.Employees[0].Name);
+            Assert.False(placed.Candidates.ContainsName(anna));   // hired: no longer a candidate of the ad
+            Assert.False(placed.Interviewed.ContainsName(anna));
         }
 
         // Job 13: a PR event booked for a day costs the media-event price on that day and raises PR.
@@ -192,6 +195,10 @@ namespace Entrepreneur.Tests
             using (ShareholdersForm form = new ShareholdersForm())
             {
                 form.Show();
+                Get<DateTimePicker>(form, "dtpDate").Value = Game.Today;   // an earlier day is refused
+                Get<Button>(form, "btnBook").PerformClick();
+                Assert.Equal("That day is over.", Get<Label>(form, "lblMeetings").Text);
+                Assert.Null(Game.Player.Calendar.FindTask(ActivityCode.ShareholderMeeting));
                 Get<DateTimePicker>(form, "dtpDate").Value = meeting;
                 Get<Button>(form, "btnBook").PerformClick();
                 Assert.Contains(meeting.ToShortDateString(), Get<Label>(form, "lblMeetings").Text);
@@ -264,6 +271,16 @@ namespace Entrepreneur.Tests
                 Get<Button>(form, "btnMarketDecrease").PerformClick();
             }
             Assert.Equal(MarketPlaceEnum.Local, Game.MyFirm.Size);
+
+            Game.MyFirm.CashTransaction(GL.Other, "Year end", -1234);
+            Game.MyFirm.YearEnd();
+            using (ProfileForm form = new ProfileForm())
+            {
+                form.Show();
+                DataGridViewRow other = Get<DataGridView>(form, "gridFinance").Rows.Cast<DataGridViewRow>().First(r => (GL?)r.Tag == GL.Other);
+                Assert.Equal((double)Game.MyFirm.LastYear[GL.Other], (double)(Currency)other.Cells["colLastYear"].Value);
+                Assert.NotEqual(0, (double)Game.MyFirm.LastYear[GL.Other]);
+            }
         }
     }
 }

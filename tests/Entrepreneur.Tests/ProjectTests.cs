@@ -310,6 +310,19 @@ namespace Entrepreneur.Tests
             project.WorkOnTask(analyst, ActivityCode.Analysis, 100);
             Assert.Equal(20, project.ScopeGapRisk.Chance);
             Assert.Equal(ActivityCode.Design, project.GetCurrentActivities(analyst).Single());
+
+            // a dependency change strikes at the UAT; "extramoney" adds its extra work to the task and the price
+            project.DependencyChangeRisk.WillFail();
+            for (int i = 0; i < 50 && !MailBox.Inbox.Mails.Any(m => m.Reply == ReplyType.DependencyChange); i++)
+                foreach (ProjectTask t in project.Plan.GetCurrentTasks().ToArray())
+                    project.WorkOnTask(analyst, t.Activity, t.Amount);
+            Mail mail = MailBox.Inbox.Mails.First(m => m.Reply == ReplyType.DependencyChange);
+            ProjectTask uat = (ProjectTask)mail.ReplyObject;
+            float amount = uat.Amount, raise = 1f + project.DependencyChangeRisk.Difference * 4f / 100f;
+            double price = (double)project.Price;
+            ReplyManager.PerformOption(mail, "extramoney");
+            Assert.Equal(amount * raise, uat.Amount, 3);
+            Assert.Equal(price * raise, (double)project.Price, 2);
         }
     }
 }

@@ -20,6 +20,7 @@ namespace Entrepreneur.UI.Company
         private DateTimePicker dtpStart;
         private NumericUpDown numDays;
         private Button btnBook;
+        private Label lblMessage;
         private ListView lstTrainings;
 
         private static readonly ActivityCode[] TrainingTypes = new ActivityCode[] {
@@ -39,7 +40,6 @@ namespace Entrepreneur.UI.Company
             cmbType.SelectedIndex = 0;
             if (cmbEmployee.Items.Count > 0) cmbEmployee.SelectedIndex = 0;
             if (cmbSkill.Items.Count > 0) cmbSkill.SelectedIndex = 0;
-            dtpStart.MinDate = Game.NextWorkDay;
             dtpStart.Value = Game.NextWorkDay;
             LoadTrainings();
         }
@@ -99,7 +99,11 @@ namespace Entrepreneur.UI.Company
             btnBook.Text = "Book";
             btnBook.Click += new EventHandler(btnBook_Click);
 
-            pnlBooking.Controls.AddRange(new Control[] { cmbEmployee, cmbType, cmbSkill, cmbTrainer, lblStart, dtpStart, lblDays, numDays, btnBook });
+            lblMessage = new Label();
+            lblMessage.Location = new Point(404, 38);
+            lblMessage.Size = new Size(200, 20);
+
+            pnlBooking.Controls.AddRange(new Control[] { cmbEmployee, cmbType, cmbSkill, cmbTrainer, lblStart, dtpStart, lblDays, numDays, btnBook, lblMessage });
 
             lstTrainings = new ListView();
             lstTrainings.Dock = DockStyle.Fill;
@@ -130,6 +134,8 @@ namespace Entrepreneur.UI.Company
             SkillLibraryEntry skill = (SkillLibraryEntry)cmbSkill.SelectedItem;
             ActivityCode code = TrainingTypes[cmbType.SelectedIndex];
             if (emp == null || skill == null) return;
+            lblMessage.Text = dtpStart.Value.Date < Game.NextWorkDay ? "That day is over." : string.Empty;
+            if (lblMessage.Text != string.Empty) return;
 
             float trainerLevel = 0;
             if (code == ActivityCode.InternalTraining)

@@ -434,7 +434,7 @@ namespace Entrepreneur.UI.Company
             foreach (GL acct in Enum.GetValues(typeof(GL)))
             {
                 Currency ytdSpending = GetCurrentSpending(acct);
-                Currency lastYearSpending = 0;
+                Currency lastYearSpending = Game.MyFirm.LastYear.ContainsKey(acct) ? Game.MyFirm.LastYear[acct] : 0;
                 double plan = 0;
 
                 if (Game.MyFirm.BusinessPlan.ContainsKey(acct))

@@ -19,7 +19,6 @@ namespace Entrepreneur.UI.Company
         public PublicRelationsForm()
         {
             InitializeComponent();
-            dtpDate.MinDate = Game.NextWorkDay;
             dtpDate.Value = Game.NextWorkDay;
             LoadPR();
         }
@@ -78,6 +77,7 @@ namespace Entrepreneur.UI.Company
 
         private void btnBook_Click(object sender, EventArgs e)
         {
+            if (dtpDate.Value.Date < Game.NextWorkDay) { lblEvents.Text = "That day is over."; return; }
             byte length = CalendarTask.GetLength(ActivityCode.PREvent);
             DateTime time = Game.Player.Calendar.RecommendAvailableTime(dtpDate.Value.Date.AddHours(9), length);
             Game.Player.Calendar.CreateTask(time, ActivityCode.PREvent, length);

@@ -20,7 +20,6 @@ namespace Entrepreneur.UI.Company
         public ShareholdersForm()
         {
             InitializeComponent();
-            dtpDate.MinDate = Game.NextWorkDay;
             dtpDate.Value = Game.NextWorkDay;
             LoadShareholders();
         }
@@ -92,6 +91,7 @@ namespace Entrepreneur.UI.Company
 
         private void btnBook_Click(object sender, EventArgs e)
         {
+            if (dtpDate.Value.Date < Game.NextWorkDay) { lblMeetings.Text = "That day is over."; return; }
             byte length = CalendarTask.GetLength(ActivityCode.ShareholderMeeting);
             DateTime time = Game.Player.Calendar.RecommendAvailableTime(dtpDate.Value.Date.AddHours(9), length);
             Game.Player.Calendar.CreateTask(time, ActivityCode.ShareholderMeeting, length);

@@ -15,6 +15,7 @@ namespace Entrepreneur.UI
 
         private InformationBox(string title, string html)
         {
+            this.ClientSize = new Size(624, 455);
             txtContent = new TextBox();
             txtContent.Multiline = true;
             txtContent.ReadOnly = true;
@@ -39,7 +40,6 @@ namespace Entrepreneur.UI
             this.ActiveControl = btnOK;
             this.AcceptButton = btnOK;
             this.CancelButton = btnOK;
-            this.ClientSize = new Size(624, 455);
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
