@@ -311,14 +311,18 @@ namespace Entrepreneur.Tests
             Assert.Equal(20, project.ScopeGapRisk.Chance);
             Assert.Equal(ActivityCode.Design, project.GetCurrentActivities(analyst).Single());
 
-            // a dependency change strikes at the UAT; "extramoney" adds its extra work to the task and the price
+            // a dependency change strikes at the UAT; "extramoney" adds its extra work to the task and the price,
+            // also after the UAT's next work has rolled the risk again (here it cannot strike twice)
             project.DependencyChangeRisk.WillFail();
             for (int i = 0; i < 50 && !MailBox.Inbox.Mails.Any(m => m.Reply == ReplyType.DependencyChange); i++)
                 foreach (ProjectTask t in project.Plan.GetCurrentTasks().ToArray())
-                    project.WorkOnTask(analyst, t.Activity, t.Amount);
+                    project.WorkOnTask(analyst, t.Activity, t.Amount / 2);
             Mail mail = MailBox.Inbox.Mails.First(m => m.Reply == ReplyType.DependencyChange);
             ProjectTask uat = (ProjectTask)mail.ReplyObject;
-            float amount = uat.Amount, raise = 1f + project.DependencyChangeRisk.Difference * 4f / 100f;
+            float raise = 1f + project.DependencyChangeRisk.Difference * 4f / 100f;
+            project.DependencyChangeRisk.Modifiers = -1000;
+            project.WorkOnTask(analyst, ActivityCode.UAT, uat.Amount / 4);
+            float amount = uat.Amount;
             double price = (double)project.Price;
             ReplyManager.PerformOption(mail, "extramoney");
             Assert.Equal(amount * raise, uat.Amount, 3);

@@ -113,8 +113,6 @@ namespace Entrepreneur.World
             if (Chance == int.MinValue)
                 throw new System.NullReferenceException("The chance of the risk is not set");
 
-            difference = 0;
-
             if (!willFail && EffectiveChance + modifier <= 0)
                 return true;
 
