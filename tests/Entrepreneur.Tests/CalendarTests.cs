@@ -1,22 +1,17 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Entrepreneur.UI.Calendar;
 using Entrepreneur.UI.MainForms;
 using Entrepreneur.World;
 using Xunit;
+using static Entrepreneur.Tests.Hidden;
 
 namespace Entrepreneur.Tests
 {
     public class CalendarTests
     {
         static readonly DateTime Monday = new DateTime(2010, 1, 4);
-
-        static T Get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
 
         /// <summary>Books an activity on a free hour of the week shown, as the player does.</summary>
         static void Book(CalendarForm form, string activity, string parameter, DateTime day, int hour)

@@ -1,12 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Entrepreneur.UI.Company;
 using Entrepreneur.UI.MainForms;
 using Entrepreneur.World;
 using Xunit;
+using static Entrepreneur.Tests.Hidden;
 
 namespace Entrepreneur.Tests
 {
@@ -34,12 +34,6 @@ namespace Entrepreneur.Tests
             Person p = Person.GeneratePerson(true);
             Role role = Role.BestMatchingRole(p);
             return (PlayerEmployee)Game.MyFirm.HirePerson(p, role, role.MarketPrice());
-        }
-
-        /// <summary>A private control of one of the company forms.</summary>
-        static T Get<T>(Form form, string field)
-        {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         static void NextDay()

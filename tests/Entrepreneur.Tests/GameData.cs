@@ -27,4 +27,13 @@ namespace Entrepreneur.Tests
             }
         }
     }
+
+    /// <summary>A private field of a form or control: the tests reach the screens' controls as the player does.</summary>
+    static class Hidden
+    {
+        internal static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
+        }
+    }
 }

@@ -150,11 +150,10 @@ namespace Entrepreneur.Tests
                 host.Controls.Add(info);
                 host.Show();
                 info.LoadProject(Game.MyFirm.SoftwareProjects.Last());
-                BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-                DataGridView risks = (DataGridView)typeof(SoftwareProjectInfoControl).GetField("gridRisks", hidden).GetValue(info);
+                DataGridView risks = Hidden.Get<DataGridView>(info, "gridRisks");
                 risks.ClearSelection();
                 risks.Rows[1].Selected = true;   // Alt+4 on a risk row
-                typeof(SoftwareProjectInfoControl).GetMethod("gridRisks_KeyDown", hidden)
+                typeof(SoftwareProjectInfoControl).GetMethod("gridRisks_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(info, new object[] { risks, new KeyEventArgs(Keys.Alt | Keys.D4) });
                 Risk risk = (Risk)risks.Rows[1].Tag;
                 Assert.False(risk.Roll(0, 100));

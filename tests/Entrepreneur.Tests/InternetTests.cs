@@ -6,16 +6,12 @@ using Entrepreneur.UI.Internet;
 using Entrepreneur.UI.MainForms;
 using Entrepreneur.World;
 using Xunit;
+using static Entrepreneur.Tests.Hidden;
 
 namespace Entrepreneur.Tests
 {
     public class InternetTests
     {
-        static T Get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         // Job 18: the news of the world's events with their arguments in place, and the technology
         // library ranking the software houses by their successful software on a technology.
         [Fact]

@@ -4,16 +4,12 @@ using System.Windows.Forms;
 using Entrepreneur.UI.Company;
 using Entrepreneur.World;
 using Xunit;
+using static Entrepreneur.Tests.Hidden;
 
 namespace Entrepreneur.Tests
 {
     public class ScreenFixesTests
     {
-        static T Get<T>(Form form, string field)
-        {
-            return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         static void NewFirm()
         {
             Game.Today = new DateTime(2010, 1, 4);
