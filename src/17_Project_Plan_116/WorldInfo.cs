@@ -299,6 +299,9 @@ namespace Entrepreneur.World
                 Game.MyFirm.ChangeRelationship(sw.Customer, -1f);
                 if (Rnd.Chance(50 + sw.EstimationRisk.Difference)) {
                     Entrepreneur.World.MailBox.ReceiveEventMail("RiskEstimationFailedNegotiation", ReplyType.EstimationFailed, sw, sw.Customer.Name, Game.Player.Name);
+                } else {
+                    sw.Plan = sw.Plan.ScaleTimePlan(1f + sw.EstimationRisk.Difference / 100f, false);
+                    sw.OriginalPlan = sw.Plan.ScaleTimePlan(1f, true);
                 }
             } else {
                 throw new System.NotImplementedException(option);
@@ -387,7 +390,7 @@ namespace Entrepreneur.World
                     Entrepreneur.World.MailBox.ReceiveEventMail("ScopeGapFailedNegotiation", ReplyType.ScopeGap, task, task.GetResponsibleNames(), sw.Name, Convert.ToString(delay));
                 }
             } else if (option == "workaround") {
-                sw.SwQualityRisk.Modifiers += sw.ScopeGapRisk.Modifiers * 2;
+                sw.SwQualityRisk.Modifiers += sw.ScopeGapRisk.Difference * 2;
             } else {
                 throw new System.NotImplementedException(option);
             }
@@ -474,7 +477,7 @@ namespace Entrepreneur.World
             SoftwareProject sw = task.Project;
             if (option == "force") {
                 Game.MyFirm.ChangeRelationship(sw.Customer, -1f);
-                if (Rnd.Chance(sw.ScopeGapRisk.Difference * 2)) {
+                if (Rnd.Chance(sw.SwQualityRisk.Difference * 2)) {
                     Entrepreneur.World.MailBox.ReceiveEventMail("SwQualityFailedNegotiation", ReplyType.SwQuality, task, sw.Customer.Name, Game.Player.Name);
                 }
             } else if (option == "fix") {

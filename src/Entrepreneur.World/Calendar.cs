@@ -217,7 +217,7 @@ namespace Entrepreneur.World {
 
 		public bool HasTimeToday(byte hours) {
 			DateTime start = new DateTime(Game.Today.Year, Game.Today.Month, Game.Today.Day, 9, 0, 0);
-			for (int i = 0; i < 8 - hours; i++) {
+			for (int i = 0; i <= 8 - hours; i++) {
 				if (IsAvailable(start, hours, null))
 					return true;
 				start = start.AddHours(1);

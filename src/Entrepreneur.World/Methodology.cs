@@ -23,7 +23,7 @@ namespace Entrepreneur.World {
 
 			XmlNodeList nodeList = rootNode.SelectNodes("task");
 			foreach (XmlNode node in nodeList) {
-				float fraction = Convert.ToSingle(node.Attributes["amount"].Value);
+				float fraction = Convert.ToSingle(node.Attributes["amount"].Value, System.Globalization.CultureInfo.InvariantCulture);
 				ProjectTask newTask = new ProjectTask(Convert.ToInt16(node.Attributes["taskid"].Value), (ProjectTaskType)Enum.Parse(typeof(ProjectTaskType), node.Attributes["type"].Value), (ActivityCode)Enum.Parse(typeof(ActivityCode), node.Attributes["activity"].Value), fraction * CodingWorkAmount);
 
 				string dependsOn = node.Attributes["dependson"].Value;

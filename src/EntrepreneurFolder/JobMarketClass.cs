@@ -214,7 +214,7 @@ namespace Entrepreneur.World {
             jo.WorkStartsOn = workStarts;
             jo.Accepted = true;
             if (jo.Firm == Game.MyFirm) {
-                MailBox.ReceiveMail("CandidateHired", jo.Candidate.Name, jo.StartImmediately ? "tomorrow" : workStarts.ToShortDateString());
+                MailBox.ReceiveMail("CandidateHired", jo.Candidate.Name, workStarts == Game.Today.AddDays(1) ? "tomorrow" : workStarts.ToShortDateString());
             }
         }
         private bool IsBestOffer(JobOffer jo) {

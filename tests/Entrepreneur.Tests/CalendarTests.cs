@@ -68,6 +68,12 @@ namespace Entrepreneur.Tests
             // employees fill the idle hours of their working day with project work
             var idle = calendar.GetDay(Monday).GetIdleHours(8).Select(t => new { t.StartTime.Hour, t.Length });
             Assert.Equal(new[] { new { Hour = 9, Length = (byte)1 }, new { Hour = 15, Length = (byte)2 } }, idle);
+
+            // the last two hours of the day still have room for a two-hour task, an empty day for eight hours
+            Game.Today = Monday;
+            Assert.True(calendar.HasTimeToday(2));
+            Assert.False(calendar.HasTimeToday(3));
+            Assert.True(new World.Calendar().HasTimeToday(8));
         }
 
         [Fact]

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Entrepreneur.UI;
 using Entrepreneur.UI.Mail;
@@ -73,6 +75,11 @@ namespace Entrepreneur.Tests
             Game.GoOneDay();
             Game.GoOneDay();
             Game.LoadGame(file);
+            // a file that holds a type the game does not save is refused
+            using (FileStream other = File.Create(file + ".other"))
+                new BinaryFormatter().Serialize(other, new System.Collections.Hashtable { { "Today", new System.Collections.ArrayList() } });
+            Assert.Throws<SerializationException>(() => Game.LoadGame(file + ".other"));
+            File.Delete(file + ".other");
             File.Delete(file);
 
             Assert.Equal(day, Game.Today);

@@ -77,6 +77,13 @@ namespace Entrepreneur.Tests
             Assert.Equal(5f, team.TeamCohesion);
             Assert.Equal("Perfect mood, excellent team", team.GetTeamCohesionText());
 
+            // ten work fully, each member beyond ten half
+            for (int i = 0; i < 8; i++)
+                team.Members.Add(ann);
+            Assert.Equal(1f, team.GetTeamWorkFactor());
+            team.Members.Add(bob);
+            Assert.Equal(10.5f / 11, team.GetTeamWorkFactor(), 5);
+
             // the HR view compares a candidate with the company culture
             Game.MyFirm.CompanyCulture = a;
             Assert.Contains("perfect match", Game.MyFirm.GetHRViewOnCandidate(ann));
@@ -202,6 +209,16 @@ namespace Entrepreneur.Tests
             m.WeekEnd();
             Assert.Equal(0f, m.GetMotivation(ann));
             Assert.False(m.HasMotivation(MotivationType.PersonJustHired, bob));
+
+            // paid the market price of his role, one who works for money is about averagely motivated, give or take a little
+            ann.Goal = GoalType.Money;
+            ann.Salary = Role.BestMatchingRole(ann).MarketPrice();
+            Game.MyFirm.PR = 5;
+            for (int i = 0; i < 10; i++)
+            {
+                ann.ComputeMotivation();
+                Assert.InRange(ann.Motivation, 1, 2);
+            }
         }
 
         [Fact]

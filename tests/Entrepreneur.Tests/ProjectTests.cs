@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Entrepreneur.UI.MainForms;
 using Entrepreneur.World;
@@ -146,6 +147,29 @@ namespace Entrepreneur.Tests
             Assert.Equal(ProjectStatus.Delivery, project.Status);
             Assert.Equal(Start, project.Plan.StartDate);
 
+            // against a baseline of today's plan, the tasks that keep their dates do not hide a late one
+            ProjectPlan original = project.OriginalPlan;
+            project.OriginalPlan = project.Plan.ScaleTimePlan(1f, true);
+            ProjectTask last = project.Plan.GetTasks().Last();
+            last.Amount += 10;
+            Assert.NotEqual(MetricsStatus.Green, new Metrics(project).TimeIndicator);
+            last.Amount -= 10;
+            project.OriginalPlan = original;
+
+            // one who is not motivated does three quarters of a motivated colleague's day (here: the same day twice)
+            PlayerEmployee worker = (PlayerEmployee)staff[0];
+            List<ProjectTask> current = project.Plan.GetCurrentTasks();
+            current.ForEach(t => t.Amount += 100);
+            worker.Motivation = 3;
+            worker.PlanTheDay();
+            double spent = (double)project.MoneySpent;
+            worker.GoOneDay();
+            double motivated = (double)project.MoneySpent - spent;
+            worker.Motivation = 2;
+            worker.GoOneDay();
+            Assert.Equal(motivated * 0.75, (double)project.MoneySpent - spent - motivated, 3);
+            current.ForEach(t => t.Amount -= 100);
+
             GoUntil(() => project.IsAllWorkCompleted(), 120);
             Assert.NotNull(Game.MyFirm.GetStatusReport(project));
             Assert.Contains(project.Artifacts, a => a.Name.StartsWith("Status report"));
@@ -202,6 +226,18 @@ namespace Entrepreneur.Tests
 
             plan.RemovePerson(null);
             Assert.False(coding.AnybodyAssigned());
+
+            // a machine whose numbers have a decimal comma reads the template's shares the same
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(1f, new ProjectPlan(Start, "Waterfall", 20, true, false).GetTaskByTaskID(1).Amount, 3);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -220,6 +256,8 @@ namespace Entrepreneur.Tests
             Assert.Equal(first.Amount, longer.GetTaskByTaskID(1).Amount);
             Assert.True(longer.EndDate() > plan.EndDate());
             copy.Assign(null);
+            Assert.False(analysis.AnybodyAssigned());
+            new ProjectTask(analysis).Assign(null);
             Assert.False(analysis.AnybodyAssigned());
 
             // a baseline keeps its dates while the working plan slips day by day
@@ -249,10 +287,10 @@ namespace Entrepreneur.Tests
 
             Assert.Equal(-1, mine.GetEstimationAccuracy(0));
             mine.EstimationWork.Assign(expert);
-            Assert.Equal(40, mine.GetEstimationAccuracy(0));     // expertise 4
+            Assert.Equal(60, mine.GetEstimationAccuracy(0));     // expertise 4
             Assert.Equal(50, mine.GetEstimationAccuracy(-1));
             expert.Skills.Clear();
-            Assert.Equal(95, mine.GetEstimationAccuracy(0));     // no expertise
+            Assert.Equal(5, mine.GetEstimationAccuracy(0));      // no expertise
 
             // five bids: one too dear, one too late; the best of the rest is signed
             Competition[] rivals = Game.Competitions.Where(c => c.Size != MarketPlaceEnum.Global).Take(5).ToArray();
@@ -286,6 +324,10 @@ namespace Entrepreneur.Tests
             Assert.Equal(ProjectStatus.New, lonely.Status);
             Assert.False(lonely.HasDeadline);
             Assert.Equal(budget * 2, lonely.Budget);
+
+            // by chance tenders come with constraints that nothing else gives them
+            SalesProject[] tenders = Enumerable.Range(0, 100).Select(i => SalesProject.GeneratetNewProject(tender.Customer)).ToArray();
+            Assert.Contains(tenders, t => t.FixedDeadline || t.NoProjectSponsor || t.UnsureTarget || t.PublicProject);
         }
 
         [Fact]
@@ -327,6 +369,15 @@ namespace Entrepreneur.Tests
             ReplyManager.PerformOption(mail, "extramoney");
             Assert.Equal(amount * raise, uat.Amount, 3);
             Assert.Equal(price * raise, (double)project.Price, 2);
+
+            // a scope gap answered with workarounds raises the quality risk by twice the gap
+            project.ScopeGapRisk.Modifiers = 0;
+            project.ScopeGapRisk.WillFail();
+            project.ScopeGapRisk.Roll();
+            int quality = project.SwQualityRisk.Modifiers;
+            MailBox.ReceiveEventMail("ScopeGapFailed", ReplyType.ScopeGap, uat, analyst.Name, project.Name, "1");
+            ReplyManager.PerformOption(MailBox.Inbox.Mails[0], "workaround");
+            Assert.Equal(quality + project.ScopeGapRisk.Difference * 2, project.SwQualityRisk.Modifiers);
         }
     }
 }

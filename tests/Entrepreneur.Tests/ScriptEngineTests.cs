@@ -32,6 +32,22 @@ namespace Entrepreneur.Tests
             target.Added.Clear();
             engine.Exec("Add(-0.1000); Add(+0.1); Add(10-2-3); Add(8/4/2); Add((1+2)*(3+4)); Add(5-(1-3)*2)");
             Assert.Equal(new float[] { -0.1f, 0.1f, 5, 1, 21, 9 }, target.Added);
+
+            // on a machine whose numbers have a decimal comma the script's dot reads the same; an int takes a fraction rounded
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                target.Added.Clear();
+                target.Said = "";
+                engine.Exec("Add(0.5*3); Say(\"x\", 5/2)");
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(new float[] { 1.5f }, target.Added);
+            Assert.Equal("xx", target.Said);
         }
 
         [Fact]

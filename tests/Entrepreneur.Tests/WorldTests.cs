@@ -114,6 +114,19 @@ namespace Entrepreneur.Tests
             Assert.Null(Game.People.GetPersonByName(old.Name));
         }
 
+        // the year end shrinks the market as far as its customers allow, then the year goes on
+        [Fact]
+        public void AShrinkingEconomyEndsTheYearWhenNoCustomerCanShrinkFurther()
+        {
+            NewWorld(0, new DateTime(2010, 12, 31));
+            foreach (Customer c in Game.Customers)
+                c.Size = MarketPlaceEnum.National;
+            Game.Economy.GDPIncrease = -1.5 / (9 * Game.Customers.Count);   // one local customer less: none is local
+
+            Assert.True(System.Threading.Tasks.Task.Run(() => Game.GoOneDay()).Wait(60000));
+            Assert.Equal(new DateTime(2011, 1, 1), Game.Today);
+        }
+
         [Fact]
         public void ARivalShrinksWhenMoneyRunsLowAndLeavesTheMarketWhenBroke()
         {

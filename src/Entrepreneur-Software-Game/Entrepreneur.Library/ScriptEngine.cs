@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 
 
 namespace Entrepreneur
@@ -59,7 +60,7 @@ namespace Entrepreneur
 
             foreach (String N in Variables.Keys)
                 if (Variables[N] != null)
-                    S = S.Replace("{" + N + "}", Variables[N].ToString());
+                    S = S.Replace("{" + N + "}", Convert.ToString(Variables[N], CultureInfo.InvariantCulture));
 
             string[] statements = S.Split(';');
             foreach (string s in statements)
@@ -95,11 +96,11 @@ namespace Entrepreneur
             for (int i=0; i<CallArguments.Length; i++)
             {
                 if (Parms[i].ParameterType == typeof(float))
-                    CallArguments[i] = System.Convert.ToSingle(EvaluateArgument(Arguments[i]));
+                    CallArguments[i] = System.Convert.ToSingle(EvaluateArgument(Arguments[i]), CultureInfo.InvariantCulture);
                 else if (Parms[i].ParameterType == typeof(byte))
-                    CallArguments[i] = System.Convert.ToByte(EvaluateArgument(Arguments[i]));
+                    CallArguments[i] = System.Convert.ToByte(System.Convert.ToDouble(EvaluateArgument(Arguments[i]), CultureInfo.InvariantCulture));
                 else if (Parms[i].ParameterType == typeof(int))
-                    CallArguments[i] = System.Convert.ToInt32(EvaluateArgument(Arguments[i]));
+                    CallArguments[i] = System.Convert.ToInt32(System.Convert.ToDouble(EvaluateArgument(Arguments[i]), CultureInfo.InvariantCulture));
                 else if (Parms[i].ParameterType == typeof(string))
                 {
                     String S = EvaluateArgument(Arguments[i]);
@@ -150,23 +151,23 @@ namespace Entrepreneur
         {
             if (Operator == '+')
             {
-                double Result = Convert.ToDouble(arg1) + Convert.ToDouble(arg2);
-                return Result.ToString();
+                double Result = Convert.ToDouble(arg1, CultureInfo.InvariantCulture) + Convert.ToDouble(arg2, CultureInfo.InvariantCulture);
+                return Result.ToString(CultureInfo.InvariantCulture);
             }
             else if (Operator == '-')
             {
-                double Result = Convert.ToDouble(arg1) - Convert.ToDouble(arg2);
-                return Result.ToString();
+                double Result = Convert.ToDouble(arg1, CultureInfo.InvariantCulture) - Convert.ToDouble(arg2, CultureInfo.InvariantCulture);
+                return Result.ToString(CultureInfo.InvariantCulture);
             }
             else if (Operator == '*')
             {
-                double Result = Convert.ToDouble(arg1) * Convert.ToDouble(arg2);
-                return Result.ToString();
+                double Result = Convert.ToDouble(arg1, CultureInfo.InvariantCulture) * Convert.ToDouble(arg2, CultureInfo.InvariantCulture);
+                return Result.ToString(CultureInfo.InvariantCulture);
             }
             else if (Operator == '/')
             {
-                double Result = Convert.ToDouble(arg1) / Convert.ToDouble(arg2);
-                return Result.ToString();
+                double Result = Convert.ToDouble(arg1, CultureInfo.InvariantCulture) / Convert.ToDouble(arg2, CultureInfo.InvariantCulture);
+                return Result.ToString(CultureInfo.InvariantCulture);
             }
             else 
             throw new System.InvalidOperationException();

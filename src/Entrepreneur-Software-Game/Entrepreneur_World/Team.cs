@@ -22,7 +22,7 @@ namespace Entrepreneur.World
 
             if (Members.Count > 10)
             {
-                float EffectiveMembers = Members.Count - 5 + 10;
+                float EffectiveMembers = (Members.Count - 10) / 2f + 10;
                 WorkFactor = EffectiveMembers / Members.Count;
             }
             return WorkFactor;

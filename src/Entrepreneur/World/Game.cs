@@ -180,6 +180,7 @@ namespace Entrepreneur.World
             try
             {
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new SavedGameBinder();
                 Hashtable g = (Hashtable)formatter.Deserialize(stream);
 
                 NextID = (int)(g["NextID"]);
@@ -440,7 +441,8 @@ namespace Entrepreneur.World
             //Decrease the market - shrink or remove customers
             if (n < 0)
             {
-                while (n < 0)
+                //until no customer is left that the rest of the decrease can shrink or remove
+                while (n < 0 && Customers.Exists(x => x.Size == MarketPlaceEnum.Local || (x.Size == MarketPlaceEnum.National && n <= -(1 * 4)) || n <= -(9 * 4)))
                 {
                     Customer c = Customers[Rnd.Next(Customers.Count - 1)];
                     if (c.Size == MarketPlaceEnum.Global && n <= -(9 * 4))
@@ -490,6 +492,39 @@ namespace Entrepreneur.World
                         c.Size = MarketPlaceEnum.National;
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Lets a saved game name only the game's own types and the framework's data types it is made of.
+        /// </summary>
+        sealed class SavedGameBinder : SerializationBinder
+        {
+            static readonly Type[] FrameworkTypes = { typeof(string), typeof(DateTime), typeof(Hashtable), typeof(List<>),
+                typeof(Dictionary<,>), typeof(KeyValuePair<,>), typeof(System.Drawing.Color) };
+            static readonly string[] Comparers = { "System.Collections.Generic.EnumEqualityComparer`1",
+                "System.Collections.Generic.ObjectEqualityComparer`1", "System.Collections.Generic.GenericEqualityComparer`1" };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !IsSavedType(type))
+                    throw new SerializationException("Not a type of a saved game: " + typeName);
+                return type;
+            }
+
+            static bool IsSavedType(Type type)
+            {
+                if (type.IsArray)
+                    return IsSavedType(type.GetElementType());
+                if (type.IsGenericType)
+                {
+                    foreach (Type argument in type.GetGenericArguments())
+                        if (!IsSavedType(argument)) return false;
+                    type = type.GetGenericTypeDefinition();
+                }
+                return type.Assembly == typeof(Game).Assembly || type.IsPrimitive || type.IsEnum || Array.IndexOf(FrameworkTypes, type) >= 0
+                    || (type.Assembly == typeof(object).Assembly && Array.IndexOf(Comparers, type.FullName) >= 0);
             }
         }
     }

@@ -116,7 +116,8 @@ namespace Entrepreneur.World
 
         public void Replace(Person a, Person b)
         {
-            Values[a.Name] = b;
+            Values.Remove(a.Name);
+            Values[b.Name] = b;
         }
         public Person First()
         {

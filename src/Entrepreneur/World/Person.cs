@@ -271,7 +271,7 @@ namespace Entrepreneur.World
                 JustBabyBorn();
 
             int r = Rnd.Next(Skills.Count - 1);
-            if (r > 0)
+            if (Skills.Count > 0)
             {
                 Skills.ImproveSkill(Skills[r].ID, -0.2f);
             }
@@ -627,7 +627,7 @@ namespace Entrepreneur.World
                 result--; 
 
             //4. Noise
-            result += Rnd.Next() * 10f - 0.5f;
+            result += Rnd.Next() - 0.5f;
 
             //6. Task alignment
             if (project != null && project.GetCurrentActivities(this).Length > 0
@@ -693,7 +693,7 @@ namespace Entrepreneur.World
                                 Team team = this.Team;
                                 if (team != null && team.Project == project)
                                     work *= team.GetTeamWorkFactor();
-                                if (this.Motivation >= 3)
+                                if (this.Motivation < 3)
                                     work *= 0.75f;
                                 if(this.IsResigned()) work /= 2;
                                 project.WorkOnTask(this, task.Activity, work);

@@ -102,11 +102,11 @@ namespace Entrepreneur.World
             float scale = 1 + (Contingency < 0 ? 10f : Contingency) / 100;
             ProjectPlan result = pp.ScaleTimePlan(scale, true);
             if (pp == Estimations[0])
-                EstimationRisk = (Risk)GetEstimationAccuracy(0);
+                EstimationRisk = (Risk)(100 - GetEstimationAccuracy(0));
             else if (pp == Estimations[1])
-                EstimationRisk = (Risk)GetEstimationAccuracy(-2);
+                EstimationRisk = (Risk)(100 - GetEstimationAccuracy(-2));
             else if (pp == Estimations[2])
-                EstimationRisk = (Risk)GetEstimationAccuracy(2);
+                EstimationRisk = (Risk)(100 - GetEstimationAccuracy(2));
 
             return result;
         }
@@ -123,7 +123,8 @@ namespace Entrepreneur.World
 
             if (EstimationWork.IsReady())
             {
-                MailBox.ReceiveMail("EstimationReady", EstimationWork.Responsibles[0].ToString(), this.Project.Name);
+                if (Firm == Game.MyFirm)
+                    MailBox.ReceiveMail("EstimationReady", EstimationWork.Responsibles[0].ToString(), this.Project.Name);
 
                 Estimations = new ProjectPlan[4];
 
@@ -201,7 +202,7 @@ namespace Entrepreneur.World
             if (estimator.Character[Characteristics.Imaginary] == 0) ability += 2;
             if (estimator.Character[Characteristics.Imaginary] == 1) ability += 1;
 
-            int accuracy = 100 - EstimationSkillToRisk(ability);
+            int accuracy = EstimationSkillToRisk(ability);
 
             if (Game.MyFirm.Motivation.HasMotivation(MotivationType.EstimatorFired, estimator))
                 accuracy /= 2;

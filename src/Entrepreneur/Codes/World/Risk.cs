@@ -161,12 +161,12 @@ namespace Entrepreneur.World
             string res;
             if (Chance == int.MinValue)
                 res = "NA";
-            else if (EffectiveChance <= 0)
+            else if (EffectiveChance + modifier <= 0)
                 res = "0%";
-            else if (EffectiveChance >= 100)
+            else if (EffectiveChance + modifier >= 100)
                 res = "100%";
             else
-                res = EffectiveChance + "%";
+                res = (EffectiveChance + modifier) + "%";
 
             if (Modifiers + modifier != 0)
             {

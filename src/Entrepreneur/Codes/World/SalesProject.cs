@@ -244,7 +244,11 @@ namespace Entrepreneur.World
             foreach (ProjectApplication app in Applications.ToArray())
             {
                 if (!app.Applied)
+                {
+                    if (app.Firm == Game.MyFirm)
+                        MailBox.ReceiveMail("ApplicationDeadlineMissed", Name);
                     Applications.Remove(app);
+                }
                 else if (( HasDeadline && app.Plan.EndDate() > CustomerDeadline) || app.AskingPrice > this.Budget)
                 {
                     if (app.Firm == Game.MyFirm)
@@ -619,6 +623,7 @@ namespace Entrepreneur.World
                 do { str = arr[Rnd.Next(arr.Length - 1)]; }
                 while (project.Constrains.Contains(str));
 
+                project.Constrains.Add(str);
                 project.Budget *= 1.2f;
             }
 

@@ -15,7 +15,7 @@ namespace Entrepreneur.World
         {
             AmountCompleted = task.AmountCompleted;
             Amount = task.Amount;
-            Responsibles = task.Responsibles;
+            Responsibles.AddRange(task.Responsibles.ToArray());
         }
 
         public bool IsAssigned(Employee employee)

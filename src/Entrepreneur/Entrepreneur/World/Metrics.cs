@@ -120,8 +120,8 @@ namespace Entrepreneur.World
             { 
                 ProjectTask original_task = Proj.OriginalPlan.GetTaskByTaskID(planned_task.TaskID);
                 int diff = DateTimeHelper.DateDiff(original_task.PlannedEndDate(), planned_task.EndDate());
-                if (diff < 1) i--;
-                else if (diff > -1) i++;
+                if (diff < 0) i--;
+                else if (diff > 0) i++;
             }
             if (i <= 0)
                 return MetricsStatus.Green;
