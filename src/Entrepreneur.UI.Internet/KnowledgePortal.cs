@@ -154,7 +154,7 @@ namespace Entrepreneur.UI.Internet {
 			string returnValue = string.Empty;
 			for (int i = 0; i < skills.Length; i++) {
 				SkillLibraryEntry skill = skills[i];
-				float percentage = count[i] / (float)siteCount;
+				float percentage = siteCount == 0 ? 0 : count[i] / (float)siteCount;
 				returnValue += string.Format("{0}. {1} {2}\r\n", i + 1, skill.Name, percentage.ToString("p"));
 			}
 			return returnValue;

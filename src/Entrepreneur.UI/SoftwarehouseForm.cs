@@ -10,8 +10,8 @@ namespace Entrepreneur.UI {
 		}
 
 		public static void ShowFirm(SoftwareHouse firm) {
-			SoftwarehouseForm form = new SoftwarehouseForm(firm);
-			form.ShowDialog();
+			using (SoftwarehouseForm form = new SoftwarehouseForm(firm))
+				form.ShowDialog();
 		}
 	}
 }

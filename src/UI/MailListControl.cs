@@ -75,6 +75,8 @@ namespace Entrepreneur.UI
         /// <param name="folder">The folder</param>
         public void ListMails(World.MailFolder folder)
         {
+            for (int i = Controls.Count - 1; i >= 0; i--)
+                Controls[i].Dispose();
             Controls.Clear();
             SelectedControls.Clear();
             if (folder == null)

@@ -231,10 +231,10 @@ namespace Entrepreneur.UI
 			        int DayCounter = Game.Today.DayOfYear / 7;
 			        if(DayCounter % Config.AUTO_SAVE_PERIOD == 0)
 			        {
-			        	string SaveDir = Application.StartupPath + @"\Save\";
+			        	string SaveDir = Path.Combine(Application.StartupPath, "Save");
 			        	if(!Directory.Exists(SaveDir))
 			                Directory.CreateDirectory(SaveDir);
-			            string fileName = SaveDir + @"autosave.sav";
+			            string fileName = Path.Combine(SaveDir, "autosave.sav");
 			            Game.SaveGame(fileName);
 			        }
 		        }
@@ -295,6 +295,7 @@ namespace Entrepreneur.UI
 				lblOwners.Visible = true;
 				RefreshStatusBar();
 			}
+			menu.Dispose();
 		}
 		
 		void mnuSoftwares_Click(object sender, EventArgs e)

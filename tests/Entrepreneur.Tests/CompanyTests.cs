@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Entrepreneur.UI.Company;
 using Entrepreneur.UI.MainForms;
@@ -236,11 +237,31 @@ namespace Entrepreneur.Tests
                 close.PerformClick();
                 Assert.True(Game.MyFirm.FiscalYearClosed);
             }
+            using (ProfileForm form = new ProfileForm())
+            {
+                form.Show();   // the year is closed: leaving a cell of the read-only plan ends no edit
+                DataGridView grid = Get<DataGridView>(form, "gridFinance");
+                object leave = Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs), BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance,
+                    null, new object[] { grid.Columns["colPlan"].Index, 0, "1000" }, null);
+                typeof(ProfileForm).GetMethod("gridFinance_CellValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { grid, leave });
+                Assert.Equal(1000.0 * accounts.Length, (double)(Currency)grid.Rows[grid.Rows.Count - 1].Cells["colPlan"].Value, 2);
+            }
 
             for (int i = 0; i < 10; i++)
                 Hire();
             Cheater.GenerateProject();
             SoftwareProject project = Game.MyFirm.SoftwareProjects[0];
+            ProjectTask task = project.Plan.GetTasks()[0];   // Job 10: Employees' resource plan; May 2010 begins on a Saturday
+            task.Assign((Employee)Game.MyFirm.Employees[0]);
+            task.StartDate = new DateTime(2010, 6, 1);
+            using (EmployeesForm form = new EmployeesForm())
+            {
+                form.Show();
+                Get<ToolStripButton>(form, "toolStripButton4").PerformClick();
+                DataGridViewRow row = Get<DataGridView>(form, "gridEmployees").Rows[0];
+                Assert.Equal("0%", row.Cells[8].Value);   // 2010/5
+                Assert.NotEqual("0%", row.Cells[9].Value);   // 2010/6
+            }
             for (int i = 0; i < 2; i++)
                 Game.MyFirm.Softwares.Add(new Software(Game.MyFirm, project, true));
             using (ProfileForm form = new ProfileForm())

@@ -53,6 +53,7 @@ namespace Entrepreneur.Tests
                 ListBox options = Find<ListBox>(form, "lstOptions");
                 options.SelectedIndex = options.FindStringExact("Are you looking for more money? If you stay, I will give you 10% more.");
                 Find<Button>(form, "btnReply").PerformClick();
+                Assert.True(item.IsDisposed); // the folder listed again frees its old mail controls
             }
 
             Assert.Equal(1100.0, (double)ann.Salary, 3);

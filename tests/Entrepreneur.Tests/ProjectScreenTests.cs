@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Entrepreneur.UI.MainForms;
 using Entrepreneur.UI.Project;
 using Entrepreneur.World;
@@ -58,6 +60,26 @@ namespace Entrepreneur.Tests
             int licensePercent = SkillLibrary.GetSkill(windex).Cost + SkillLibrary.GetSkill(javelin).Cost; // each product once
             Assert.Equal(cost * licensePercent / 100, (double)app.LicenseFee, 1);
             Assert.Equal(cost * 1.5 + (double)app.LicenseFee, (double)app.AskingPrice, 1);
+
+            using (Form host = new Form())
+            using (ProjectChartControl chart = new ProjectChartControl())
+            {
+                host.Controls.Add(chart);
+                host.Show();
+                chart.ShowProjectPlan(app.Plan);
+                Chart(chart, "mnuZoomWeeks_Click");
+                DataGridView tasks = Hidden.Get<DataGridView>(chart, "gridTasks");
+                tasks.ClearSelection();
+                tasks.Rows[tasks.Rows.Count - 1].Selected = true;
+                Chart(chart, "gridTasks_DoubleClick");   // the chart scrolls to the task's start
+                Chart(chart, "mnuZoomDays_Click");   // the zoom is kept for the next chart
+                Assert.Equal(app.Plan.GetTasks().Last().StartDate.Date, Hidden.Get<DateTime>(chart, "CurrentDate").Date);
+            }
+        }
+
+        static void Chart(ProjectChartControl chart, string handler)
+        {
+            typeof(ProjectChartControl).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chart, new object[] { null, EventArgs.Empty });
         }
     }
 }

@@ -416,7 +416,7 @@ namespace Entrepreneur.UI.Company
                         workDays++;
                         if (EmployeeHasTaskOnDay(emp, day)) busyDays++;
 
-                    } while (DateTimeHelper.AddWorkDays(day, 1).Day != 1);
+                    } while (DateTimeHelper.AddWorkDays(day, 1).Month == day.Month);
                     int pct = busyDays * 100 / workDays;
                     row.Cells[i+4].Value = pct.ToString()+"%";
                 }

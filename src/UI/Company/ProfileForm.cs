@@ -34,6 +34,10 @@ namespace Entrepreneur.UI.Company
             {
               components.Dispose();
             }
+            if(disposing && (imgBuilding.Image != null))
+            {
+              imgBuilding.Image.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -529,6 +533,7 @@ namespace Entrepreneur.UI.Company
                     GL acct = (GL)gridFinance.Rows[e.RowIndex].Tag;
                     Game.MyFirm.BusinessPlan[acct] = currentPlan;
                     //update total
+                    gridFinance.Rows[gridFinance.Rows.Count - 1].Cells["colPlan"].Value = null; // the total must not count itself
                     gridFinance.Rows[gridFinance.Rows.Count - 1].Cells["colPlan"].Value = SumOfCells(colPlan.Index);
                 }
                 catch

@@ -126,7 +126,8 @@ namespace Entrepreneur.UI.Project
 
             Brush back = new SolidBrush(this.gridTasks.ColumnHeadersDefaultCellStyle.BackColor);
             e.Graphics.FillRectangle(back, 0, 0, pnlChart.Width, gridTasks.ColumnHeadersHeight);
-            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), 0, this.gridTasks.ColumnHeadersHeight, this.Width, this.Height);
+            using (Brush fill = new SolidBrush(this.BackColor))
+                e.Graphics.FillRectangle(fill, 0, this.gridTasks.ColumnHeadersHeight, this.Width, this.Height);
             float dayWidth = this.gridTasks.ColumnHeadersHeight / 2;
 
             float dateWidth = dayWidth;
@@ -134,6 +135,7 @@ namespace Entrepreneur.UI.Project
             string dateFormat = Application.CurrentCulture.DateTimeFormat.ShortDatePattern;
             dateFormat = "yyyy.MMMdd";
             Brush nonworkBrush = new SolidBrush(this.gridTasks.ColumnHeadersDefaultCellStyle.BackColor);
+            Brush foreBrush = new SolidBrush(this.ForeColor);
             string headFormat = "ddd";
             int headersChars = 2;
             if (Zoom == 5)
@@ -158,7 +160,7 @@ namespace Entrepreneur.UI.Project
                 string day = lastDate.ToString(headFormat).ToUpper();
                 if (day.Length > headersChars)
                     day = day.Substring(0, headersChars);
-                e.Graphics.DrawString(day, this.Font, new SolidBrush(this.ForeColor), currentX, columnHeadersHeight_2);
+                e.Graphics.DrawString(day, this.Font, foreBrush, currentX, columnHeadersHeight_2);
                 if (Zoom == 1)
                 {
                     if (lastDate.DayOfWeek == DayOfWeek.Saturday || lastDate.DayOfWeek == DayOfWeek.Sunday)
@@ -169,7 +171,7 @@ namespace Entrepreneur.UI.Project
                     (Zoom == 5 && lastDate.Day <= 7) ||
                     (Zoom == 25 && lastDate.Month == 1)))
                 {
-                    e.Graphics.DrawString(lastDate.ToString(dateFormat), this.Font, new SolidBrush(this.ForeColor), currentX, 0);
+                    e.Graphics.DrawString(lastDate.ToString(dateFormat), this.Font, foreBrush, currentX, 0);
                     e.Graphics.DrawLine(Pens.Black, currentX, 0, currentX, this.Height);
                 }
                 else
@@ -194,6 +196,9 @@ namespace Entrepreneur.UI.Project
                     currentX += dateWidth;
                 }
             }
+            back.Dispose();
+            nonworkBrush.Dispose();
+            foreBrush.Dispose();
             foreach (DataGridViewRow row in gridTasks.Rows)
             {
                 ProjectTask t = (ProjectTask)row.Tag;
@@ -237,6 +242,7 @@ namespace Entrepreneur.UI.Project
             else
                 b = new SolidBrush(Color.White);
             g.FillRectangle(b, r);
+            b.Dispose();
             g.DrawRectangle(Pens.Black, r);
 
             if (!IsBaseLine)
@@ -321,7 +327,7 @@ namespace Entrepreneur.UI.Project
             if (this.SelectedTasks.Count == 0) return;
             ProjectTask t = this.SelectedTasks[0];
             int offset = new TimeSpan(t.StartDate.Ticks - MyPlan.StartDate.Ticks).Days;
-            this.scrHorizontal.Value = offset / this.Zoom;
+            this.scrHorizontal.Value = offset;
             this.scrHorizontal_Scroll(sender,null);
         }
 

@@ -305,6 +305,8 @@ namespace Entrepreneur.UI.Calendar
 				Pen p = new Pen(SystemColors.ActiveBorder, 1);
 				e.Graphics.FillRectangle(colorBrush, rect);
 				e.Graphics.DrawRectangle(p, rect);
+				p.Dispose();
+				colorBrush.Dispose();
 				return;
 			}
 
@@ -319,11 +321,12 @@ namespace Entrepreneur.UI.Calendar
 					Rectangle newTextRect = newRect;
 					newTextRect.Inflate(-2, -2);
 					e.Graphics.DrawString(cday.Title, this.Font, Brushes.Black, newTextRect);
-					Pen taskBorder = new Pen(Color.Black, 2);
-					e.Graphics.DrawRectangle(taskBorder, newRect.Left + 1, newRect.Top,
+					using (Pen taskBorder = new Pen(Color.Black, 2))
+						e.Graphics.DrawRectangle(taskBorder, newRect.Left + 1, newRect.Top,
 							newRect.Width - 1, newRect.Height);
 				}
 			}
+			colorBrush.Dispose();
 		}
 
 		void OnCellPaintingMonth(DataGridViewCellPaintingEventArgs e)
@@ -343,7 +346,8 @@ namespace Entrepreneur.UI.Calendar
 				textBrush = new SolidBrush(DefaultCellStyle.ForeColor);
 			}
 			e.Graphics.FillRectangle(colorBrush, rect);
-			e.Graphics.DrawLine(new Pen(MONTHHEADER), rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom);
+			using (Pen line = new Pen(MONTHHEADER))
+				e.Graphics.DrawLine(line, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom);
 			if (cell.Value != null)
 			{
 				int i = rect.Top;
@@ -357,6 +361,8 @@ namespace Entrepreneur.UI.Calendar
 					}
 				}
 			}
+			colorBrush.Dispose();
+			textBrush.Dispose();
 		}
 		#endregion Event Handlers
  

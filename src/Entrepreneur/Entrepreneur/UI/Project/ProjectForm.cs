@@ -512,7 +512,12 @@ namespace Entrepreneur.UI.Project
             lbl.Text = text;
             lbl.AutoSize = false;
             lbl.Height = bold ? 20 : height;
-            if (bold) lbl.Font = new Font(this.Font, FontStyle.Bold);
+            if (bold)
+            {
+                Font font = new Font(this.Font, FontStyle.Bold);
+                lbl.Font = font;
+                lbl.Disposed += delegate { font.Dispose(); };
+            }
             AddControl(lbl, 650);
             return lbl;
         }
