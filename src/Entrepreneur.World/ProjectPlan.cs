@@ -41,11 +41,7 @@ namespace Entrepreneur.World
 
             foreach (ProjectTask task in plan.Tasks)
             {
-                ProjectTask copy = new ProjectTask(task);
-                copy.Responsibles = new PersonList();
-                foreach (Person p in task.Responsibles)
-                    copy.Responsibles.Add(p);
-                Tasks.Add(copy);
+                Tasks.Add(new ProjectTask(task));
             }
 
             foreach (ProjectTask task in Tasks)

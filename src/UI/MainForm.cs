@@ -231,10 +231,7 @@ namespace Entrepreneur.UI
 			        int DayCounter = Game.Today.DayOfYear / 7;
 			        if(DayCounter % Config.AUTO_SAVE_PERIOD == 0)
 			        {
-			        	string SaveDir = Path.Combine(Application.StartupPath, "Save");
-			        	if(!Directory.Exists(SaveDir))
-			                Directory.CreateDirectory(SaveDir);
-			            string fileName = Path.Combine(SaveDir, "autosave.sav");
+			            string fileName = Path.Combine(FileMenuForm.SaveFolder, "autosave.sav");
 			            Game.SaveGame(fileName);
 			        }
 		        }

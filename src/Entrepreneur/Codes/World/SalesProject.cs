@@ -267,12 +267,6 @@ namespace Entrepreneur.World
                     string scores = GetScores();
                     MailBox.ReceiveMail("SalesApplicationPhaseClosed", Customer.Name, Name, applicantName, scores);
                 }
-                else if (GetApplication(Game.MyFirm)!=null)
-                {
-                    ProjectApplication ap = GetApplication(Game.MyFirm);
-                    Applications.Remove(ap);
-                    MailBox.ReceiveMail("ApplicationDeadlineMissed", Name);
-                }
 
                 if (Applications.Count == 0)
                     CloseProjectWithNoApplicants();
