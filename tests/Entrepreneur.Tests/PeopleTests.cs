@@ -219,6 +219,9 @@ namespace Entrepreneur.Tests
                 ann.ComputeMotivation();
                 Assert.InRange(ann.Motivation, 1, 2);
             }
+            ann.Salary = ann.Salary * 1.2;   // paid a fifth above it, he is more motivated, not less
+            ann.ComputeMotivation();
+            Assert.InRange(ann.Motivation, 3, 4);
         }
 
         [Fact]

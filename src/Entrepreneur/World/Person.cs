@@ -616,7 +616,7 @@ namespace Entrepreneur.World
             {
                 Role role = Role.BestMatchingRole(this);
                 Currency MarketPrice = role.MarketPrice();
-                result = (int)(2 + ((100 - (this.Salary / MarketPrice) * 100) / 10));
+                result = (int)(2 + (((this.Salary / MarketPrice) * 100 - 100) / 10));
             }
 
             if (team != null && result > team.TeamCohesion)

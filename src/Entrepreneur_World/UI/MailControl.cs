@@ -98,8 +98,11 @@ namespace Entrepreneur.UI
         public void RefreshUnreadStatus()
         {
             FontStyle style = mail.Unread ? FontStyle.Bold : FontStyle.Regular;
+            Font oldSender = lblSender.Font, oldSubject = lblSubject.Font;
             lblSender.Font = new Font(Font, style);
             lblSubject.Font = new Font(Font, style);
+            if (oldSender != Font) oldSender.Dispose(); // the first time the labels still show the control's own font
+            if (oldSubject != Font) oldSubject.Dispose();
         }
 
         void MailControl_Click(object sender, EventArgs e)
