@@ -442,7 +442,7 @@ namespace Entrepreneur.World
             if (n < 0)
             {
                 //until no customer is left that the rest of the decrease can shrink or remove
-                while (n < 0 && Customers.Exists(x => x.Size == MarketPlaceEnum.Local || (x.Size == MarketPlaceEnum.National && n <= -(1 * 4)) || n <= -(9 * 4)))
+                while (n < 0 && Customers.Exists(x => (x.Size == MarketPlaceEnum.Global && n <= -(9 * 4)) || (x.Size == MarketPlaceEnum.National && n <= -(1 * 4)) || x.Size == MarketPlaceEnum.Local))
                 {
                     Customer c = Customers[Rnd.Next(Customers.Count - 1)];
                     if (c.Size == MarketPlaceEnum.Global && n <= -(9 * 4))
