@@ -28,6 +28,11 @@ namespace Entrepreneur.Tests
             Assert.Equal(10.5f, target.Total);
             Assert.Equal("ababab", target.Said);
 
+            // a quoted text is passed as it is written, even with a sign or a bracket in it
+            target.Said = "";
+            engine.Exec("Say(\"up-to-date (v2)\", 1)");
+            Assert.Equal("up-to-date (v2)", target.Said);
+
             // the documented signed argument, chains run left to right, each bracket with its own pair
             target.Added.Clear();
             engine.Exec("Add(-0.1000); Add(+0.1); Add(10-2-3); Add(8/4/2); Add((1+2)*(3+4)); Add(5-(1-3)*2)");

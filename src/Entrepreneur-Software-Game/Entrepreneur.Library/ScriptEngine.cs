@@ -103,9 +103,11 @@ namespace Entrepreneur
                     CallArguments[i] = System.Convert.ToInt32(System.Convert.ToDouble(EvaluateArgument(Arguments[i]), CultureInfo.InvariantCulture));
                 else if (Parms[i].ParameterType == typeof(string))
                 {
-                    String S = EvaluateArgument(Arguments[i]);
+                    String S = Arguments[i].Trim();
                     if (S.Length >= 2 && S[0] == '"' && S[S.Length - 1] == '"')
                         S = S.Substring(1, S.Length - 2);
+                    else
+                        S = EvaluateArgument(S);
                     CallArguments[i] = S;
                 }
             }
