@@ -25,7 +25,7 @@ namespace Entrepreneur.Tests
             Get<Button>(form, "btnBook").PerformClick();
         }
 
-        // Job 7: the player books the kick-off and a status meeting; the meeting is held on its day
+        // The player books the kick-off and a status meeting; the meeting is held on its day
         // and books itself again a week later.
         [Fact]
         public void StatusMeetingBookedInTheCalendarIsHeldAndRepeats()

@@ -42,7 +42,7 @@ namespace Entrepreneur.Tests
             Game.Today = Game.NextDay;
         }
 
-        // Job 12: the player's ad draws an applicant through the job market's day loop; he is interviewed,
+        // The player's ad draws an applicant through the job market's day loop; he is interviewed,
         // gets an offer, accepts it and starts on the start day.
         [Fact]
         public void AnAdDrawsACandidateWhoIsInterviewedAndHiredOnTheStartDay()
@@ -99,7 +99,7 @@ namespace Entrepreneur.Tests
             Assert.False(placed.Interviewed.ContainsName(anna));
         }
 
-        // Job 13: a PR event booked for a day costs the media-event price on that day and raises PR.
+        // A PR event booked for a day costs the media-event price on that day and raises PR.
         [Fact]
         public void APrEventCostsThePriceAndRaisesPrOnItsDay()
         {
@@ -130,7 +130,7 @@ namespace Entrepreneur.Tests
             Assert.Contains(Game.MyFirm.AccountingJournal, j => j.Contains("|Other|PR event|"));
         }
 
-        // Job 14: a day of a training course raises the skill; internal training stops at the trainer's level.
+        // A day of a training course raises the skill; internal training stops at the trainer's level.
         [Fact]
         public void TrainingDaysRaiseTheSkillUpToTheTrainersLevel()
         {
@@ -179,7 +179,7 @@ namespace Entrepreneur.Tests
             Assert.Equal(1.01f, trainer.Skills.GetSkillLevel(skill), 4);
         }
 
-        // Job 17: a shareholder meeting gives a mission; the month's result and a missed mission move the mood.
+        // A shareholder meeting gives a mission; the month's result and a missed mission move the mood.
         [Fact]
         public void AShareholderMeetingAndTheResultsMoveTheMood()
         {
@@ -215,7 +215,7 @@ namespace Entrepreneur.Tests
             Assert.Equal((ShareholderMissionType)0, owners.Mission);
         }
 
-        // Job 8: closing the year needs a business plan for every account; the office grows with staff and
+        // Closing the year needs a business plan for every account; the office grows with staff and
         // references and can move back.
         [Fact]
         public void ClosingTheYearNeedsAFullPlanAndTheOfficeSizeFollowsItsRules()
@@ -251,7 +251,7 @@ namespace Entrepreneur.Tests
                 Hire();
             Cheater.GenerateProject();
             SoftwareProject project = Game.MyFirm.SoftwareProjects[0];
-            ProjectTask task = project.Plan.GetTasks()[0];   // Job 10: Employees' resource plan; May 2010 begins on a Saturday
+            ProjectTask task = project.Plan.GetTasks()[0];   // Employees' resource plan; May 2010 begins on a Saturday
             task.Assign((Employee)Game.MyFirm.Employees[0]);
             task.StartDate = new DateTime(2010, 6, 1);
             using (EmployeesForm form = new EmployeesForm())
@@ -295,6 +295,44 @@ namespace Entrepreneur.Tests
                 DataGridViewRow other = Get<DataGridView>(form, "gridFinance").Rows.Cast<DataGridViewRow>().First(r => (GL?)r.Tag == GL.Other);
                 Assert.Equal((double)Game.MyFirm.LastYear[GL.Other], (double)(Currency)other.Cells["colLastYear"].Value);
                 Assert.NotEqual(0, (double)Game.MyFirm.LastYear[GL.Other]);
+            }
+        }
+
+        // The office rent is paid per person (staff and player), so its forecast counts them too.
+        [Fact]
+        public void TheOfficeForecastCountsTheStaff()
+        {
+            NewFirm(true);
+            for (int i = 0; i < 2; i++)
+            {
+                Person p = Person.GeneratePerson(true);
+                Role role = Role.BestMatchingRole(p);
+                Game.MyFirm.HirePerson(p, role, role.MarketPrice());
+            }
+            using (FinanceForm form = new FinanceForm())
+            {
+                form.Show();
+                DataGridView grid = Get<DataGridView>(form, "gridFinance");
+                Currency forecast = (Currency)grid.Rows[(int)GL.Office].Cells["colForecast"].Value;
+                Assert.Equal(-(double)Currency.GetPrice("office") * 3 * 11, (double)forecast, 2);
+            }
+        }
+
+        // After an edit the plan's total is the sum of the accounts, without the old total.
+        [Fact]
+        public void ThePlanTotalFollowsTheEditedAccounts()
+        {
+            NewFirm(true);
+            using (ProfileForm form = new ProfileForm())
+            {
+                form.Show();
+                DataGridView grid = Get<DataGridView>(form, "gridFinance");
+                MethodInfo endEdit = typeof(ProfileForm).GetMethod("gridFinance_CellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance);
+                grid.Rows[0].Cells["colPlan"].Value = "1000";
+                endEdit.Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["colPlan"].Index, 0) });
+                grid.Rows[1].Cells["colPlan"].Value = "200";
+                endEdit.Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["colPlan"].Index, 1) });
+                Assert.Equal(1200.0, (double)(Currency)grid.Rows[grid.Rows.Count - 1].Cells["colPlan"].Value, 2);
             }
         }
     }

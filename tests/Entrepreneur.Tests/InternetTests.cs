@@ -12,7 +12,7 @@ namespace Entrepreneur.Tests
 {
     public class InternetTests
     {
-        // Job 18: the news of the world's events with their arguments in place, and the technology
+        // The news of the world's events with their arguments in place, and the technology
         // library ranking the software houses by their successful software on a technology.
         [Fact]
         public void InternetShowsTheNewsAndRanksTechnologies()

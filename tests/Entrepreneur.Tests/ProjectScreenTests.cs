@@ -25,7 +25,7 @@ namespace Entrepreneur.Tests
             return Game.MyFirm.HirePerson(p, role, role.MarketPrice());
         }
 
-        // Job 5: the chosen estimate with contingency, team size and margin gives the bid's plan and price.
+        // The chosen estimate with contingency, team size and margin gives the bid's plan and price.
         [Fact]
         public void TheChosenEstimateGivesThePlanAndThePriceWithMarginAndLicenseFee()
         {

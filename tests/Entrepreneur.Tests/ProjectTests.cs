@@ -61,7 +61,7 @@ namespace Entrepreneur.Tests
             return Game.Projects.OfType<SoftwareProject>().Single(p => p.Name == tender.Name);
         }
 
-        // Job 5: the player bids, the customer ranks the bids in its day loop and signs with the winner.
+        // The player bids, the customer ranks the bids in its day loop and signs with the winner.
         [Fact]
         public void ThePlayersBidWinsTheTenderAndBecomesASignedProject()
         {
@@ -131,7 +131,7 @@ namespace Entrepreneur.Tests
             Assert.Equal(staff[0].Name, project.EstimationResponsible);
         }
 
-        // Job 6: staff, kick-off, work, a status meeting and go-live via the calendar.
+        // Staff, kick-off, work, a status meeting and go-live via the calendar.
         [Fact]
         public void ThePlayerDeliversASignedProject()
         {
@@ -378,6 +378,39 @@ namespace Entrepreneur.Tests
             MailBox.ReceiveEventMail("ScopeGapFailed", ReplyType.ScopeGap, uat, analyst.Name, project.Name, "1");
             ReplyManager.PerformOption(MailBox.Inbox.Mails[0], "workaround");
             Assert.Equal(quality + project.ScopeGapRisk.Difference * 2, project.SwQualityRisk.Modifiers);
+        }
+
+        // A project that ends (here: terminated) while the player's calendar, his staff's calendars and his
+        // inbox still refer to it (by name, which a new tender may reuse): the week ends, the booked go-live
+        // comes, and its open risk mail stops asking.
+        [Fact]
+        public void AProjectThatEndsLeavesNoCrashAndNoMailThatCannotBeAnswered()
+        {
+            NewWorld();
+            Cheater.HirePeople(1);
+            Cheater.GenerateProject();
+            SoftwareProject project = Game.MyFirm.SoftwareProjects[0];
+            PlayerEmployee coder = (PlayerEmployee)Game.MyFirm.Employees[0];
+
+            while (Game.Today.DayOfWeek != DayOfWeek.Saturday)
+                Game.GoOneDay();
+            // the coder coded this project all week; the go-live is booked; a risk mail about a task waits
+            coder.Calendar.SetAllDays(Game.Today.AddDays(-5), 5, ActivityCode.Coding, project.Name);
+            Game.Player.Calendar.AutoCreateTask(ActivityCode.Golive, project.Name);
+            MailBox.ReceiveEventMail("ScopeGapFailed", ReplyType.ScopeGap, project.Plan.GetTasks()[0], "Coder", project.Name, "3");
+            Mail mail = MailBox.Inbox.Mails[0];
+            Assert.True(mail.CanReply);
+
+            project.Terminate();
+
+            Assert.False(mail.CanReply); // nothing left to decide: the game can go on
+            // a new tender may take the ended project's name, which the calendars still hold
+            Game.Customers[0].StartNewProject(null);
+            Game.Customers[0].BusinessOpportunities[Game.Customers[0].BusinessOpportunities.Count - 1].Name = project.Name;
+            DateTime end = Game.Today.AddDays(8);
+            while (Game.Today < end)
+                Game.GoOneDay(); // the week's experience (Sunday) and the go-live day pass without the project
+            Assert.DoesNotContain(project, Game.MyFirm.SoftwareProjects);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Entrepreneur.Tests
             return customer.BusinessOpportunities.Last();
         }
 
-        // Job 1: a new game builds the world, plays it ahead and welcomes the player.
+        // A new game builds the world, plays it ahead and welcomes the player.
         [Fact]
         public void NewGameCreatesTheWorldAndWelcomesThePlayer()
         {
@@ -60,7 +60,7 @@ namespace Entrepreneur.Tests
             Assert.Equal(Game.Economy.GetPrice(Game.MyFirm.Size, "office"), Currency.GetPrice("office"));
         }
 
-        // Job 20: tenders are posted and closed with rival bids, the winner delivers and is paid,
+        // Tenders are posted and closed with rival bids, the winner delivers and is paid,
         // wages are paid, people are hired and retire, news is written.
         [Fact]
         public void TheWorldLivesDayByDay()
