@@ -185,22 +185,22 @@ namespace Entrepreneur.World
 		/// <summary>Works on the given tasks. A future project might work on more than one task, hence the task parameter.</summary>
 		public override void WorkOnTask(Employee employee, ActivityCode activity, float amount)
 		{
-			bool incompetent;
+			bool competent;
 			float w;
 			foreach (ProjectTask t in Plan.GetCurrentTasks()) {
 				if (t.Activity == activity && !t.IsReady() && t.IsAssigned(employee)) {
-					incompetent = true;
+					competent = true;
 					//here are some work conditions. If these conditions are not met, we still proceed, but at much slower pace:
-					if (activity == ActivityCode.Analysis && employee.GetSkillLevel(SkillCode.Analysis, this.ChallangeRate) == 0f) incompetent = false;
-					if (activity == ActivityCode.Design && employee.GetSkillLevel(SkillCode.Design, this.ChallangeRate) == 0f) incompetent = false;
-					if (activity == ActivityCode.AnalysisAndDesign && employee.GetSkillLevel(SkillCode.Design, this.ChallangeRate) == 0f) incompetent = false;
-					if (activity == ActivityCode.Coding && !Architecture.IsCompetent(employee, this.ChallangeRate)) incompetent = false;
-					if (activity == ActivityCode.AgileDevelopment && !Architecture.IsCompetent(employee, this.ChallangeRate)) incompetent = false;
+					if (activity == ActivityCode.Analysis && employee.GetSkillLevel(SkillCode.Analysis, this.ChallangeRate) == 0f) competent = false;
+					if (activity == ActivityCode.Design && employee.GetSkillLevel(SkillCode.Design, this.ChallangeRate) == 0f) competent = false;
+					if (activity == ActivityCode.AnalysisAndDesign && employee.GetSkillLevel(SkillCode.Design, this.ChallangeRate) == 0f) competent = false;
+					if (activity == ActivityCode.Coding && !Architecture.IsCompetent(employee, this.ChallangeRate)) competent = false;
+					if (activity == ActivityCode.AgileDevelopment && !Architecture.IsCompetent(employee, this.ChallangeRate)) competent = false;
 					//if not competent, advancement in work shouldbe slower:
 					w = amount;
-					if (!incompetent) w /= 10;
+					if (!competent) w /= 10;
 					
-					if (!incompetent && Rnd.Chance(20)) MailBox.ReceiveMail(@"Project\ProjectTooComplex", employee.Name);
+					if (!competent && Rnd.Chance(20)) MailBox.ReceiveMail(@"Project\ProjectTooComplex", employee.Name);
 					
 					//proceed with task
 					bool wasReadyAlready = t.IsReady();
@@ -213,46 +213,46 @@ namespace Entrepreneur.World
 					{
 						//more people and more layers lead to higher risk
 						this.PartsDelayRisk.Chance = (t.ResponsibleNames.Count * Architecture.NumberOfLayers * 2);
-						int delay1 = 0;
+						int modifier = 0;
 						//this risk is higher if there is no meeting to agree on third-party interfaces
-						if (!this.HadStatusMeeting()) delay1 += 10;
-						if (!this.PartsDelayRisk.Roll(t, delay1)) this.PartsDelayRiskFailed(t);
+						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.PartsDelayRisk.Roll(t, modifier)) this.PartsDelayRiskFailed(t);
 					}
 					if (t.Activity == ActivityCode.Analysis || t.Activity == ActivityCode.AnalysisAndDesign || t.Activity == ActivityCode.AgileDevelopment)
 					{
-						int delay1 = 0;
-						if (!this.HadStatusMeeting()) delay1 += 10;
-						if (!this.ScopeCreepRisk.Roll(t, delay1)) this.ScopeCreepRiskFailed(t);
+						int modifier = 0;
+						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.ScopeCreepRisk.Roll(t, modifier)) this.ScopeCreepRiskFailed(t);
 					}
 					if (t.Activity == ActivityCode.Testing || t.Activity == ActivityCode.AgileDevelopment)
 					{
-						int delay1 = 0;
-						if (!this.HadStatusMeeting()) delay1 += 10;
-						if (!this.SwDefectRisk.Roll(t, delay1)) this.SwDefectRiskFailed(t);
+						int modifier = 0;
+						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.SwDefectRisk.Roll(t, modifier)) this.SwDefectRiskFailed(t);
 					}
 					if (t.Activity == ActivityCode.Testing)
 					{
-						int delay1 = 0;
-						if (!this.HadStatusMeeting()) delay1 += 10;
-						if (!this.IntegrationDefectRisk.Roll(t, delay1)) this.IntergrationDefectRiskFailed(t);
+						int modifier = 0;
+						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.IntegrationDefectRisk.Roll(t, modifier)) this.IntergrationDefectRiskFailed(t);
 					}
 					if (t.Activity == ActivityCode.UAT)
 					{
-						int delay1 = 0;
-						if (!this.HadStatusMeeting()) delay1 += 10;
-						if (!this.ScopeGapRisk.Roll(t, delay1)) this.ScopeGapRiskFailed(t);
+						int modifier = 0;
+						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.ScopeGapRisk.Roll(t, modifier)) this.ScopeGapRiskFailed(t);
 					}
 					if (t.Activity == ActivityCode.UAT)
 					{
-						int delay1 = 0;
-						if (!this.HadStatusMeeting()) delay1 += 10;
-						if (!this.DependencyChangeRisk.Roll(t, delay1)) this.DependencyChangeRiskFailed(t);
+						int modifier = 0;
+						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.DependencyChangeRisk.Roll(t, modifier)) this.DependencyChangeRiskFailed(t);
 					}
 					if (t.Activity == ActivityCode.UAT)
 					{
-						int delay1 = 0;
-						if (!this.HadStatusMeeting()) delay1 += 10;
-						if (!this.SwQualityRisk.Roll(t, delay1)) this.SwQualityRiskFailed(t);
+						int modifier = 0;
+						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.SwQualityRisk.Roll(t, modifier)) this.SwQualityRiskFailed(t);
 					}
 					
 					if (!wasReadyAlready && t.IsReady()) {
@@ -298,46 +298,46 @@ namespace Entrepreneur.World
 			if (task.TaskID == 1) {
 				//estimation
 				//estimation punishment if there is no meeting to agree on the scope
-				int delay1 = 0;
-				if (!this.HadStatusMeeting()) delay1 += 10;
-				if (!this.EstimationRisk.Roll(delay1)) this.EstimationRiskFailed(task);
+				int modifier = 0;
+				if (!this.HadStatusMeeting()) modifier += 10;
+				if (!this.EstimationRisk.Roll(modifier)) this.EstimationRiskFailed(task);
 			}
 			
 			if (task.Activity == ActivityCode.Analysis || task.Activity == ActivityCode.AnalysisAndDesign || task.Activity == ActivityCode.UAT) {
 				//late decision risk
 				this.DecisionDelayRisk.Clear();
-				int delay = 0;
+				int modifier = 0;
 				//decision delay punishment if there is no meeting
-				if (!this.HadStatusMeeting()) delay += 10;
-				if (!this.DecisionDelayRisk.Roll(delay)) this.DecisionDelayRiskFailed(task);
+				if (!this.HadStatusMeeting()) modifier += 10;
+				if (!this.DecisionDelayRisk.Roll(modifier)) this.DecisionDelayRiskFailed(task);
 			}
 			
 			if (task.Activity == ActivityCode.Documentation) {
 				//user support risk
-				float expertise4 = task.Responsibles.GetBestSkill(SkillCode.Documentation, this.ChallangeRate);
-				if (this.IndustryRestriction != SkillCode.Unknown) expertise4 = (expertise4 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
-				if (task.Responsibles.HasCharacter(Characteristics.Creativity, 0)) expertise4 += 2;
-				else if (task.Responsibles.HasCharacter(Characteristics.Creativity, 1)) expertise4 += 1;
-				this.DocumentationRisk.Chance = this.LevelToRiskChance(expertise4);
+				float expertise = task.Responsibles.GetBestSkill(SkillCode.Documentation, this.ChallangeRate);
+				if (this.IndustryRestriction != SkillCode.Unknown) expertise = (expertise + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
+				if (task.Responsibles.HasCharacter(Characteristics.Creativity, 0)) expertise += 2;
+				else if (task.Responsibles.HasCharacter(Characteristics.Creativity, 1)) expertise += 1;
+				this.DocumentationRisk.Chance = this.LevelToRiskChance(expertise);
 			}
 			
 			if (task.Activity == ActivityCode.Training) {
 				//training risk
-				float expertise2 = task.Responsibles.GetBestSkill(SkillCode.Teaching, this.ChallangeRate);
-				if (this.IndustryRestriction != SkillCode.Unknown) expertise2 = (expertise2 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
-				if (task.Responsibles.HasCharacter(Characteristics.Careful, 0)) expertise2 += 2;
-				else if (task.Responsibles.HasCharacter(Characteristics.Careful, 1)) expertise2 += 1;
-				this.TrainingRisk.Chance = this.LevelToRiskChance(expertise2);
+				float expertise = task.Responsibles.GetBestSkill(SkillCode.Teaching, this.ChallangeRate);
+				if (this.IndustryRestriction != SkillCode.Unknown) expertise = (expertise + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
+				if (task.Responsibles.HasCharacter(Characteristics.Careful, 0)) expertise += 2;
+				else if (task.Responsibles.HasCharacter(Characteristics.Careful, 1)) expertise += 1;
+				this.TrainingRisk.Chance = this.LevelToRiskChance(expertise);
 			}
 			
 			if (task.Activity == ActivityCode.UAT) {
 				//operation risk
-				float expertise1 = task.Responsibles.GetBestSkill(SkillCode.Teaching, this.ChallangeRate);
-				expertise1 = Math.Max(expertise1, task.Responsibles.GetBestSkill(SkillCode.Testing, this.ChallangeRate));
-				if (this.IndustryRestriction != SkillCode.Unknown) expertise1 = (expertise1 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
-				if (task.Responsibles.HasCharacter(Characteristics.Careful, 0)) expertise1 += 2;
-				else if (task.Responsibles.HasCharacter(Characteristics.Careful, 1)) expertise1 += 1;
-				this.GoLiveRisk.Chance = this.LevelToRiskChance(expertise1);
+				float expertise = task.Responsibles.GetBestSkill(SkillCode.Teaching, this.ChallangeRate);
+				expertise = Math.Max(expertise, task.Responsibles.GetBestSkill(SkillCode.Testing, this.ChallangeRate));
+				if (this.IndustryRestriction != SkillCode.Unknown) expertise = (expertise + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
+				if (task.Responsibles.HasCharacter(Characteristics.Careful, 0)) expertise += 2;
+				else if (task.Responsibles.HasCharacter(Characteristics.Careful, 1)) expertise += 1;
+				this.GoLiveRisk.Chance = this.LevelToRiskChance(expertise);
 			}
 
 			//general effect
@@ -346,33 +346,33 @@ namespace Entrepreneur.World
 
 			if (task.Activity == ActivityCode.Analysis || task.Activity == ActivityCode.AnalysisAndDesign || task.Activity == ActivityCode.AgileDevelopment) {
 				//scope gap risk
-				float expertise3 = task.Responsibles.GetBestSkill(SkillCode.Analysis, this.ChallangeRate);
-				if (this.IndustryRestriction != SkillCode.Unknown) expertise3 = (expertise3 + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
-				if (task.Responsibles.HasCharacter(Characteristics.Teamplayer, 0)) expertise3 += 2;
-				else if (task.Responsibles.HasCharacter(Characteristics.Teamplayer, 1)) expertise3 += 1;
-				this.ScopeGapRisk.Chance = this.LevelToRiskChance(expertise3);
+				float expertise = task.Responsibles.GetBestSkill(SkillCode.Analysis, this.ChallangeRate);
+				if (this.IndustryRestriction != SkillCode.Unknown) expertise = (expertise + task.Responsibles.GetBestSkill(this.IndustryRestriction, this.ChallangeRate)) / 2;
+				if (task.Responsibles.HasCharacter(Characteristics.Teamplayer, 0)) expertise += 2;
+				else if (task.Responsibles.HasCharacter(Characteristics.Teamplayer, 1)) expertise += 1;
+				this.ScopeGapRisk.Chance = this.LevelToRiskChance(expertise);
 			}
 			
 			if (task.Activity == ActivityCode.Design || task.Activity == ActivityCode.AnalysisAndDesign) {
 				//integration defect risk
-				float expertise4b = 0;
+				float expertise = 0;
 				foreach (Employee employee in task.Responsibles) {
 					if (employee != null) {
 						float w = (this.Architecture.GetExpertise(employee, ChallangeRate)
 						           + employee.GetSkillLevel(SkillCode.Design, ChallangeRate)) / 2;
 						if (employee.Character[Characteristics.Creativity] == 4) w += 2;
 						else if (employee.Character[Characteristics.Creativity] == 3) w += 1;
-						if (w > expertise4b) expertise4b = w;
+						if (w > expertise) expertise = w;
 					}
 				}
-				this.IntegrationDefectRisk.Chance = this.LevelToRiskChance(expertise4b);
+				this.IntegrationDefectRisk.Chance = this.LevelToRiskChance(expertise);
 				if (this.TechnicallyChallanging)
 					this.IntegrationDefectRisk.Chance *= 3;
 			}
 			
 			if (task.Activity == ActivityCode.Coding || task.Activity == ActivityCode.AgileDevelopment) {
 				//software defect risk
-				float expertise2b = 0;
+				float expertise = 0;
 				foreach (Employee employee in task.Responsibles) {
 					if (employee != null) {
 						float w = this.Architecture.GetExpertise(employee, this.ChallangeRate);
@@ -380,15 +380,15 @@ namespace Entrepreneur.World
 							w += 2;
 						else if (employee.Character[Characteristics.Teamplayer] == 3)
 							w += 1;
-						if (w > expertise2b) expertise2b = w;
+						if (w > expertise) expertise = w;
 					}
 				}
-				this.SwDefectRisk.Chance = this.LevelToRiskChance(expertise2b);
+				this.SwDefectRisk.Chance = this.LevelToRiskChance(expertise);
 			}
 			
 			if (task.Activity == ActivityCode.Testing || task.Activity == ActivityCode.AgileDevelopment) {
 				//software quality risk
-				float expertise1b = 0;
+				float expertise = 0;
 				foreach (Employee employee in task.Responsibles) {
 					if (employee != null) {
 						float w = (this.Architecture.GetExpertise(employee, ChallangeRate)
@@ -397,11 +397,11 @@ namespace Entrepreneur.World
 							w += 2;
 						else if (employee.Character[Characteristics.Creativity] == 1)
 							w += 1;
-						if (w > expertise1b)
-							expertise1b = w;
+						if (w > expertise)
+							expertise = w;
 					}
 				}
-				this.SwQualityRisk.Chance = this.LevelToRiskChance(expertise1b);
+				this.SwQualityRisk.Chance = this.LevelToRiskChance(expertise);
 			}
 		}
 
@@ -482,9 +482,7 @@ namespace Entrepreneur.World
 				}
 				status = status.Replace("{6}", i.ToString());
 				status = status.Replace("{7}", table);
-				string issues = "";
-				issues = "Project is going as planned";
-				status = status.Replace("{8}", issues);
+				status = status.Replace("{8}", "Project is going as planned");
 				this.AddArtifact("Status report "+Game.Today.ToShortDateString(), Game.Player.Name);
 				Game.MyFirm.AddStatusReport(this, status);
 				
@@ -577,7 +575,7 @@ namespace Entrepreneur.World
             {
 				if (success) {
 					if (Game.Player.Shareholders != null) {
-						Game.Player.Shareholders.Mood += (int)(int)this.Customer.Size * 0.5f;
+						Game.Player.Shareholders.Mood += (int)this.Customer.Size * 0.5f;
 					}
 					MailBox.ReceiveMail("LetterOfAcceptance"
 					                    , this.Customer.Name, Name, this.Price.ToString());
@@ -642,27 +640,27 @@ namespace Entrepreneur.World
 		}
 		private void SwDefectRiskFailed(ProjectTask task)
 		{
-			int delay = (int)(((float)task.Amount) * this.SwDefectRisk.Difference / 100f);
+			int delay = (int)(task.Amount * this.SwDefectRisk.Difference / 100f);
 			MailBox.ReceiveEventMail("SwDefectFailed", ReplyType.SwDefects, task, task.GetResponsibleNames(), this.Name, delay.ToString());
 		}
 		private void ScopeGapRiskFailed(ProjectTask task)
 		{
-			int delay = (int)(((float)task.Amount) * this.ScopeGapRisk.Difference * 4 / 100f);
+			int delay = (int)(task.Amount * this.ScopeGapRisk.Difference * 4 / 100f);
 			MailBox.ReceiveEventMail("ScopeGapFailed", ReplyType.ScopeGap, task, task.GetResponsibleNames(), this.Name, delay.ToString());
 		}
 		private void DependencyChangeRiskFailed(ProjectTask task)
 		{
-			int delay = (int)(((float)task.Amount) * this.DependencyChangeRisk.Difference * 4 / 100f);
+			int delay = (int)(task.Amount * this.DependencyChangeRisk.Difference * 4 / 100f);
 			MailBox.ReceiveEventMail("DependencyChangeFailed", ReplyType.DependencyChange, task, task.GetResponsibleNames(), this.Customer.Name, delay.ToString());
 		}
 		private void IntergrationDefectRiskFailed(ProjectTask task)
 		{
-			int delay = (int)(((float)task.Amount) * 2);
+			int delay = (int)(task.Amount * 2);
 			MailBox.ReceiveEventMail("IntegrationDefectFailed", ReplyType.IntegrationDefect, task, task.GetResponsibleNames(), this.Name, delay.ToString());
 		}
 		private void SwQualityRiskFailed(ProjectTask task)
 		{
-			int delay = (int)(((float)task.Amount) * this.SwQualityRisk.Difference * 2 / 100f);
+			int delay = (int)(task.Amount * this.SwQualityRisk.Difference * 2 / 100f);
 			MailBox.ReceiveEventMail("SwQualityFailed", ReplyType.SwQuality, task, task.GetResponsibleNames(), this.Name, delay.ToString());
 		}
 		#endregion
