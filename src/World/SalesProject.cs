@@ -460,17 +460,17 @@ namespace Entrepreneur.World
             switch (cat)
             {
                 case EvaluationCategory.Content:
-                    return ((ProjectApplication)app).Content + mods;
+                    return app.Content + mods;
                 case EvaluationCategory.Presentation:
-                    return ((ProjectApplication)app).Presentation + mods;
+                    return app.Presentation + mods;
                 case EvaluationCategory.References:
                     return app.Firm.GetReferences(this.Customer);
                 case EvaluationCategory.Relationship:
                     return app.Firm.GetRelationship(Customer) + app.Firm.PR + mods;
                 case EvaluationCategory.TCO:
-                    return -(double)((ProjectApplication)app).AskingPrice / 1000;
+                    return -(double)app.AskingPrice / 1000;
                 case EvaluationCategory.Time:
-                    return -DateTimeHelper.DateDiff(((ProjectApplication)app).Plan.StartDate, ((ProjectApplication)app).Plan.EndDate());
+                    return -DateTimeHelper.DateDiff(app.Plan.StartDate, app.Plan.EndDate());
             }
             return 0;
         }
@@ -541,8 +541,7 @@ namespace Entrepreneur.World
             else
                 project.TechnicalRestrictions = null;
 
-            int h = (int)(duration * 20 * maxTeamSize / 2);
-            project.CodingWorkAmount = h;
+            project.CodingWorkAmount = (int)(duration * 20 * maxTeamSize / 2);
 
 
             if (Rnd.Chance(50))
