@@ -159,7 +159,7 @@ namespace Entrepreneur.World
                 Employee e = ((Employee)(OfferWork.Responsibles[0]));
 
                 content = GetProjectExpertise(e)
-                          + e.GetSkillLevel(20, this.Project.ChallangeRate)
+                          + e.GetSkillLevel(SkillLibrary.PRESENTATION, this.Project.ChallangeRate)
                           + this.Architecture.ContentModifier();
 
                 if (e.Character[Characteristics.Careful] == 4) content += 2;
@@ -180,7 +180,7 @@ namespace Entrepreneur.World
 
                 Employee e = ((Employee)(PresentationWork.Responsibles[0]));
 
-                presentation = e.GetSkillLevel(20, this.Project.ChallangeRate)
+                presentation = e.GetSkillLevel(SkillLibrary.PRESENTATION, this.Project.ChallangeRate)
                           + this.Architecture.PresentationModifier();
 
                 if (e.Character[Characteristics.Imaginary] == 4) presentation += 2;
