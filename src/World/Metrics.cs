@@ -175,7 +175,7 @@ namespace Entrepreneur.World
             // Actual plan
             foreach (ProjectTask actual_task in Proj.Plan.GetCurrentTasks())
             {
-                float skill = 0;
+                float capacity = 0;
                 ProjectTask original_task = Proj.OriginalPlan.GetTaskByTaskID(actual_task.TaskID);
                 foreach (Employee e in actual_task.Responsibles)
                 {
@@ -183,15 +183,15 @@ namespace Entrepreneur.World
                     {
                         List<Project> actual_assignment = e.GetEmployeeAssignment();
                         if (actual_assignment.Count > 0)
-                            skill += 1.0f / actual_assignment.Count;
+                            capacity += 1.0f / actual_assignment.Count;
                     }
                 }
-                if (skill == 0)
+                if (capacity == 0)
                 {
                     ResourceComment += string.Format("Task {0} has no resources. ", actual_task.Name);
                     return MetricsStatus.Red;
                 }
-                if (original_task.ResponsibleNames.Count <= actual_task.ResponsibleNames.Count && skill < original_task.Responsibles.Count)
+                if (original_task.ResponsibleNames.Count <= actual_task.ResponsibleNames.Count && capacity < original_task.Responsibles.Count)
                 { 
                     ResourceComment += string.Format("Task {0} has not enough resources. ", actual_task.Name);
                     m = MetricsStatus.Yellow;
