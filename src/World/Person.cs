@@ -102,14 +102,14 @@ namespace Entrepreneur.World
 
             if (!graduate)
             {
-                DateTime Start = new DateTime(person.GraduateYear, (int)Rnd.Next(1, 12), (int)Rnd.Next(1, 28));
+                DateTime Start = new DateTime(person.GraduateYear, Rnd.Next(1, 12), Rnd.Next(1, 28));
                 while (Start < Game.Today)
                 {
                     float Howlong = Rnd.Next() * 3 * 365;
                     DateTime End = Start.AddDays(Howlong);
                     if (Howlong >= 180)
                     {
-                        SoftwareHouse firm = Game.Competitions[(int)Rnd.Next(0, Game.Competitions.Count - 1)];
+                        SoftwareHouse firm = Game.Competitions[Rnd.Next(0, Game.Competitions.Count - 1)];
                         Role position = Role.BestMatchingRole(person);
                         
                         Array.Resize<EmploymentHistoryEntry>(ref person.History, person.History.Length + 1);
@@ -610,7 +610,7 @@ namespace Entrepreneur.World
                 int WorkDays = DateTimeHelper.DateDiff(this.JoinedOn, Game.Today);
                 if (WorkDays < 365)
                     res = (20 * (365 - WorkDays) + res * WorkDays) / 365;
-                result = (float)res / 20 * 3;
+                result = res / 20 * 3;
             }
             else if (this.Goal == GoalType.Money)
             {
