@@ -12,28 +12,28 @@ namespace Entrepreneur.World
 
         public Person[] ListByBestSkill()
         {
-            Person[] last = ToArray();
-            float[] skill = new float[last.Length];
-            for(int i = 0; i < last.Length; i++)
+            Person[] people = ToArray();
+            float[] skill = new float[people.Length];
+            for(int i = 0; i < people.Length; i++)
             {
-                skill[i] = last[i].Skills.GetBestSkillLevel();
+                skill[i] = people[i].Skills.GetBestSkillLevel();
             }
-            Array.Sort<float, Person>(skill, last);
-            Array.Reverse(last);
-            return last;
+            Array.Sort<float, Person>(skill, people);
+            Array.Reverse(people);
+            return people;
 
         }
         public Person[] ListBySkill(byte skillID)
         {
-            Person[] last = ToArray();
-            float[] skill = new float[last.Length];
-            for (int i = 0; i < last.Length; i++)
+            Person[] people = ToArray();
+            float[] skill = new float[people.Length];
+            for (int i = 0; i < people.Length; i++)
             {
-                skill[i] = last[i].GetSkillLevel(skillID);
+                skill[i] = people[i].GetSkillLevel(skillID);
             }
-            Array.Sort<float, Person>(skill, last);
-            Array.Reverse(last);
-            return last;
+            Array.Sort<float, Person>(skill, people);
+            Array.Reverse(people);
+            return people;
         }
 
         public Person GetPersonByName(string name)

@@ -69,28 +69,28 @@ namespace Entrepreneur.World
             {
                 string skillRec = node["skill"].InnerText.ToString();
 
-                string[] skills2 = skillRec.Split(new char[] { '=', '>' });
+                string[] parts = skillRec.Split(new char[] { '=', '>' });
 
-                string skillName = skills2[0];
-                float skillLevel = Convert.ToSingle(skills2[1]);
+                string skillName = parts[0];
+                float skillLevel = Convert.ToSingle(parts[1]);
                 bool sure = skillRec.Contains("=");
-                float k = person.Skills.GetSkillLevel(skillName);
-                if (k > skillLevel || (k == skillLevel && sure != false))
+                float personLevel = person.Skills.GetSkillLevel(skillName);
+                if (personLevel > skillLevel || (personLevel == skillLevel && sure != false))
                 {
-                    Role n = new Role(Convert.ToByte(node["id"].InnerText.ToString()));
-                    Currency price = n.MarketPrice();
-                    if (n.RoleID >= 100)    //prefers a 2-role
+                    Role role = new Role(Convert.ToByte(node["id"].InnerText.ToString()));
+                    Currency price = role.MarketPrice();
+                    if (role.RoleID >= 100)    //prefers a 2-role
                         price = price + 1;
                     if (price > bestPrice || best == null)
                     {
-                        best = n;
+                        best = role;
                         bestPrice = price;
                     }
                     if (price > bestGenPrice || bestGeneralist == null)
                     {
                         if (skillName.ToLower() != "any")
                         {
-                            bestGeneralist = n;
+                            bestGeneralist = role;
                             bestGenPrice = price;
                         }
                     }
@@ -201,20 +201,17 @@ namespace Entrepreneur.World
 
         public bool IsDeveloper()
         {
-            bool r = this.ToString().Contains("Developer");
-            return r;
+            return this.ToString().Contains("Developer");
         }
 
         public bool IsDBA()
         {
-            bool r = this.ToString().Contains("DBA");
-            return r;
+            return this.ToString().Contains("DBA");
         }
 
         public bool IsAdmin()
         {
-            bool r = this.ToString().Contains("Admin");
-            return r;
+            return this.ToString().Contains("Admin");
         }
 
         public bool IsRoleIncluded(Role role)
@@ -240,8 +237,7 @@ namespace Entrepreneur.World
         {
             if (NewLevel >= 4)
                 return null;
-            Role newPost = new Role(GetRoleName(RoleID), GetRoleName(Role2ID), NewLevel);
-            return newPost;
+            return new Role(GetRoleName(RoleID), GetRoleName(Role2ID), NewLevel);
         }
 
         public byte GetLevel()
