@@ -252,7 +252,7 @@ namespace Entrepreneur.World
                 if (t == null)
                     continue;
 
-                float experienceGain = new float[] { 0.01F, 0.02F, 0.03F }[(int)e.Talent];
+                float experienceGain = new float[] { 0.01F, 0.02F, 0.03F }[e.Talent];
 
                 byte RelevantSkill = IdentifySkillInTask(t);
                 if (RelevantSkill != 0)
@@ -279,32 +279,32 @@ namespace Entrepreneur.World
             if (task == null || task.Activity == ActivityCode.Idle)
                 return 0;
 
-            byte[] X = CalendarTask.GetAssociatedSkills(task.Activity);
+            byte[] skills = CalendarTask.GetAssociatedSkills(task.Activity);
 
-            if (X.Length == 0)
+            if (skills.Length == 0)
                 return 0;
 
-            byte level1 = X[Rnd.Next(X.Length - 1)];
+            byte skill = skills[Rnd.Next(skills.Length - 1)];
 
-            if (level1 != 255)
-                return level1;
+            if (skill != 255)
+                return skill;
 
             SoftwareProject p = task.GetProjectParameter() as SoftwareProject;
             if (p == null)
                 return 0;
 
-            Layers L;
-            byte level2;
-            byte level3;
+            Layers layer;
+            byte os;
+            byte tech;
 
             do
             {
                 int l = Rnd.Next(5);
-                L = (Layers)Enum.GetValues(typeof(Layers)).GetValue(l);
-                p.Architecture.GetTechnology(L, out level2, out level3);
-            } while (level2 == 0 || level3 == 0);
+                layer = (Layers)Enum.GetValues(typeof(Layers)).GetValue(l);
+                p.Architecture.GetTechnology(layer, out os, out tech);
+            } while (os == 0 || tech == 0);
 
-            return Rnd.Chance(50) ? level2 : level3;
+            return Rnd.Chance(50) ? os : tech;
         }
 
         public List<Employee> GetUnassignedEmployee()
@@ -344,7 +344,7 @@ namespace Entrepreneur.World
         {
             base.CashTransaction(Account, Reason, Amount);
 
-            double DoubleAmount = (double)Amount;
+            double DoubleAmount = Amount;
             AccountingJournal.Add(Game.Today.ToShortDateString() + "|" + Account.ToString() + "|" + Reason + "|" + DoubleAmount.ToString());
         }
     }

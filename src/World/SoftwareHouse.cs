@@ -67,18 +67,18 @@ namespace Entrepreneur.World
 
         public int GetReferences(Customer cust)
         {
-            int num = (Game.Today.Year - FoundedIn.Year) / 6;
+            int references = (Game.Today.Year - FoundedIn.Year) / 6;
             foreach (Software soft in Softwares)
             {
                 if (soft.Customer == cust)
                 {
                     if (soft.Success)
                     {
-                        num += 5;
+                        references += 5;
                     }
                     else
                     {
-                        num -= 5;
+                        references -= 5;
                     }
                 }
                     //cust has bought software on same industry
@@ -86,19 +86,19 @@ namespace Entrepreneur.World
                 {
                     if (soft.Success)
                     {
-                        num += 2;
+                        references += 2;
                     }
                 }
                 else if (soft.Customer.Size == cust.Size)
                 {
                     if (soft.Success)
                     {
-                        num += 1;
+                        references += 1;
                     }
                 }
             }
 
-            return num;
+            return references;
         }
 
         public Image GetRelationshipIcon(Customer customer)
@@ -123,11 +123,11 @@ namespace Entrepreneur.World
             #region Customer
 
             RelationShipEntity entity = null;
-            foreach (RelationShipEntity kvp in Relationship)
+            foreach (RelationShipEntity relation in Relationship)
             {
-                if (kvp.Customer == customer)
+                if (relation.Customer == customer)
                 {
-                    entity = kvp;
+                    entity = relation;
                     break;
                 }
             }
@@ -160,19 +160,19 @@ namespace Entrepreneur.World
 
             #region Company
 
-            float abs = 0.10f;
+            float prFactor = 0.10f;
 
             if (customer.Size == MarketPlaceEnum.National)
             {
-                abs /= 2;
+                prFactor /= 2;
             }
             if (customer.Size == MarketPlaceEnum.Local)
             {
-                abs /= 4;
+                prFactor /= 4;
             }
 
 
-            PR += change*abs;
+            PR += change*prFactor;
             if (PR < 1)
             {
                 PR = 1;
@@ -200,9 +200,9 @@ namespace Entrepreneur.World
                 {
                     if (project is SalesProject)
                     {
-                        SalesProject pro1 = (SalesProject) project;
+                        SalesProject salesProject = (SalesProject) project;
 
-                        foreach (ProjectApplication app in pro1.Applications)
+                        foreach (ProjectApplication app in salesProject.Applications)
                         {
                             if (app.Firm == this)
                             {
@@ -213,9 +213,9 @@ namespace Entrepreneur.World
                     }
                     else if (project is SoftwareProject)
                     {
-                        SoftwareProject pro2 = (SoftwareProject)project;
+                        SoftwareProject softwareProject = (SoftwareProject)project;
 
-                        if (pro2.Firm == this) 
+                        if (softwareProject.Firm == this) 
                         list.Add(project);
                     }
                 }
@@ -234,10 +234,10 @@ namespace Entrepreneur.World
                 {
                     if (project is SoftwareProject)
                     {
-                        SoftwareProject pro2 = (SoftwareProject) project;
+                        SoftwareProject softwareProject = (SoftwareProject) project;
 
-                        if (pro2.Firm == this)
-                            list.Add(pro2);
+                        if (softwareProject.Firm == this)
+                            list.Add(softwareProject);
                     }
                 }
 
