@@ -20,20 +20,20 @@ namespace Entrepreneur.World {
         public void Initialize() {
             SalaryList.Clear();
             Role role;
-            Currency gdp;
+            Currency salary;
             byte level;
             foreach (byte roleID in Role.RoleIDs()) {
                 role = new Role(roleID);
-                gdp = Game.Economy.GDPPerHead;
+                salary = Game.Economy.GDPPerHead;
                 level = role.GetLevel();
                 if (level == 0) {
-                    gdp *= 0.5;
+                    salary *= 0.5;
                 } else if (level == 1) {
-                    gdp *= 0.75;
+                    salary *= 0.75;
                 } else if (level == 3) {
-                    gdp *= 2;
+                    salary *= 2;
                 }
-                SalaryList.Add(role, gdp);
+                SalaryList.Add(role, salary);
             }
         }
         /// <summary>
