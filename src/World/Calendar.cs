@@ -228,21 +228,21 @@ namespace Entrepreneur.World {
 		public DateTime RecommendMeetingTime(byte length, PersonList Participants) {
 			DateTime returnValue = Game.Today;
 			returnValue = returnValue.AddHours(9 - returnValue.Hour);
-			bool available;
+			bool someoneBusy;
 			do {
 				while (returnValue.Hour + length > 17) {
 					returnValue = DateTimeHelper.AddWorkHours(returnValue, 1);
 				}
 				returnValue = this.RecommendAvailableTime(returnValue, length);
-				available = false;
+				someoneBusy = false;
 				foreach (PlayerEmployee participant in Participants) {
 					if (!participant.Calendar.IsAvailable(returnValue, length, null)) {
-						available = true;
+						someoneBusy = true;
 						returnValue = returnValue.AddHours(1);
 						break;
 					}
 				}
-			} while (available);
+			} while (someoneBusy);
 			return returnValue;
 		}
 

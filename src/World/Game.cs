@@ -78,25 +78,25 @@ namespace Entrepreneur.World
             foreach (MarketPlaceEnum me in Enum.GetValues(typeof(MarketPlaceEnum)))
             {
                 float nComp = 20 * nCust;
-                float pCost = 60;
+                float nStaff = 60;
                 if (me == MarketPlaceEnum.Local)
                 {
                     nComp = 5 * nCust;
-                    pCost = 4;
+                    nStaff = 4;
                 }
                 else if (me == MarketPlaceEnum.National)
                 {
                     nComp = 25 * nCust;
-                    pCost = 20;
+                    nStaff = 20;
                 }
-                pCost *= 1.5f;
+                nStaff *= 1.5f;
 
                 for (int i = 0; i < nComp; i++)
                 {
                     Competition comp = new Competition(me);
                     Competitions.Add(comp);
 
-                    for (int j = 0; j < pCost; j++)
+                    for (int j = 0; j < nStaff; j++)
                     {
                         Person person = Person.GeneratePerson(false);
                         Role role = ((UnemployedPerson)(person)).PositionLookingFor;

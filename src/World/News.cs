@@ -25,9 +25,9 @@ namespace Entrepreneur.World
 
         public void GoOneDay()
         {
-            DateTime yesterday = Game.Today.AddDays(-30);
+            DateTime monthAgo = Game.Today.AddDays(-30);
 
-            while (NewsList.Count > 0 && NewsList[NewsList.Count - 1].Date < yesterday)
+            while (NewsList.Count > 0 && NewsList[NewsList.Count - 1].Date < monthAgo)
             {
                 NewsList.RemoveAt(NewsList.Count - 1);
             }
