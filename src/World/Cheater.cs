@@ -1,14 +1,14 @@
 namespace Entrepreneur.World {
   internal static class Cheater {
     public static void HirePeople(int number) {
-      for (int num = 0; num < number; num++) {
-        PersonList personLists = Game.Unemployed();
-        if (personLists.Count == 0) {
+      for (int i = 0; i < number; i++) {
+        PersonList unemployed = Game.Unemployed();
+        if (unemployed.Count == 0) {
           return;
         }
-        Person item = personLists[Rnd.Next(personLists.Count - 1)];
-        Role role = Role.BestMatchingRole(item);
-        Game.MyFirm.HirePerson(item, role, role.MarketPrice());
+        Person person = unemployed[Rnd.Next(unemployed.Count - 1)];
+        Role role = Role.BestMatchingRole(person);
+        Game.MyFirm.HirePerson(person, role, role.MarketPrice());
       }
     }
 
@@ -19,8 +19,8 @@ namespace Entrepreneur.World {
       projectApplication.AskingPrice = salesProject.Budget;
       projectApplication.Methodology = "Waterfall";
       projectApplication.Architecture = TechnicalArchitecture.GenerateRandomArchitecture(salesProject.Layers);
-      projectApplication.Plan = new ProjectPlan(salesProject.ProposedStartDate, projectApplication.Methodology, (float)salesProject.CodingWorkAmount, salesProject.DocumentationRequired, salesProject.TrainingRequired);
-      projectApplication.LicenseFee = (Currency)0;
+      projectApplication.Plan = new ProjectPlan(salesProject.ProposedStartDate, projectApplication.Methodology, salesProject.CodingWorkAmount, salesProject.DocumentationRequired, salesProject.TrainingRequired);
+      projectApplication.LicenseFee = 0;
       foreach (ProjectTask task in projectApplication.Plan.GetTasks()) {
         task.Assign(null);
         task.Assign(null);
@@ -31,8 +31,8 @@ namespace Entrepreneur.World {
 
     public static void GenerateBusinessOpportunity(int number) {
       for (int i = 0; i < number; i++) {
-        Customer item = Game.Customers[Rnd.Next(Game.Customers.Count - 1)];
-        item.StartNewProject(null);
+        Customer customer = Game.Customers[Rnd.Next(Game.Customers.Count - 1)];
+        customer.StartNewProject(null);
       }
     }
   }
