@@ -56,25 +56,25 @@ namespace Entrepreneur
 
         public static Currency operator +(Currency c1, Currency c2)
         {
-            Currency c = new Currency((double)c1.Curr + (double)c2.Curr);
+            Currency c = new Currency(c1.Curr + c2.Curr);
             return c;
         }
 
         public static Currency operator -(Currency c1, Currency c2)
         {
-            Currency c = new Currency((double)c1.Curr - (double)c2.Curr);
+            Currency c = new Currency(c1.Curr - c2.Curr);
             return c;
         }
 
         public static Currency operator *(Currency c1, Currency c2)
         {
-            Currency c = new Currency((double)c1.Curr * (double)c2.Curr);
+            Currency c = new Currency(c1.Curr * c2.Curr);
             return c;
         }
 
         public static Currency operator /(Currency c1, Currency c2)
         {
-            Currency c = new Currency((double)c1.Curr / (double)c2.Curr);
+            Currency c = new Currency(c1.Curr / c2.Curr);
             return c;
         }
 

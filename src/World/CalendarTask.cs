@@ -74,7 +74,7 @@ namespace Entrepreneur.World
         {
             if (this.Parameters == null)
                 return null;
-            return (Project)Game.Projects.GetProjectByName((string)this.Parameters[0]);
+            return Game.Projects.GetProjectByName(this.Parameters[0]);
         }
 
         //-----------------------------------------------------------
@@ -152,7 +152,7 @@ namespace Entrepreneur.World
                 }
                 else
                 {
-                    skillList.Add((byte)Convert.ToByte(fieldPart));
+                    skillList.Add(Convert.ToByte(fieldPart));
                 }
                 
             }

@@ -541,7 +541,7 @@ namespace Entrepreneur.World
                 jm.RejectCandidate(p);
             } else if (option == "interview") {
                 if (!Game.People.Contains(p)) return;
-                CalendarTask cm = (CalendarTask)Game.Player.Calendar.FindTask(ActivityCode.Interview, p.Name);
+                CalendarTask cm = Game.Player.Calendar.FindTask(ActivityCode.Interview, p.Name);
                 if (cm != null) return; // already scheduled
                 Game.Player.Calendar.AutoCreateTask(ActivityCode.Interview, p.Name);
             } else {
