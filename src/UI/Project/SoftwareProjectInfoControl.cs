@@ -532,30 +532,30 @@ namespace Entrepreneur.UI.Project
         /// </summary>
         private void LoadStatusReport()
         {
-            int weeksSinceLastMeeting = 0;
+            int modifier = 0;
             if (!MyProject.HadStatusMeeting())
             {
-                weeksSinceLastMeeting += 10;
+                modifier += 10;
             }
 
             gridRisks.Rows.Clear();
-            gridRisks.Rows.Add("Estimation error", MyProject.EstimationRisk.StatusText(weeksSinceLastMeeting));
+            gridRisks.Rows.Add("Estimation error", MyProject.EstimationRisk.StatusText(modifier));
             gridRisks.Rows[0].Tag = MyProject.EstimationRisk;
-            gridRisks.Rows.Add("Decision delay", MyProject.DecisionDelayRisk.StatusText(weeksSinceLastMeeting));
+            gridRisks.Rows.Add("Decision delay", MyProject.DecisionDelayRisk.StatusText(modifier));
             gridRisks.Rows[1].Tag = MyProject.DecisionDelayRisk;
-            gridRisks.Rows.Add("Scope gap", MyProject.ScopeGapRisk.StatusText(weeksSinceLastMeeting));
+            gridRisks.Rows.Add("Scope gap", MyProject.ScopeGapRisk.StatusText(modifier));
             gridRisks.Rows[2].Tag = MyProject.ScopeGapRisk;
-            gridRisks.Rows.Add("Parts delay", MyProject.PartsDelayRisk.StatusText(weeksSinceLastMeeting));
+            gridRisks.Rows.Add("Parts delay", MyProject.PartsDelayRisk.StatusText(modifier));
             gridRisks.Rows[3].Tag = MyProject.PartsDelayRisk;
-            gridRisks.Rows.Add("Scope creep", MyProject.ScopeCreepRisk.StatusText(weeksSinceLastMeeting));
+            gridRisks.Rows.Add("Scope creep", MyProject.ScopeCreepRisk.StatusText(modifier));
             gridRisks.Rows[4].Tag = MyProject.ScopeCreepRisk;
-            gridRisks.Rows.Add("Sw defect", MyProject.SwDefectRisk.StatusText(weeksSinceLastMeeting));
+            gridRisks.Rows.Add("Sw defect", MyProject.SwDefectRisk.StatusText(modifier));
             gridRisks.Rows[5].Tag = MyProject.SwDefectRisk;
-            gridRisks.Rows.Add("Dependency change", MyProject.DependencyChangeRisk.StatusText(weeksSinceLastMeeting));
+            gridRisks.Rows.Add("Dependency change", MyProject.DependencyChangeRisk.StatusText(modifier));
             gridRisks.Rows[6].Tag = MyProject.DependencyChangeRisk;
-            gridRisks.Rows.Add("Integration defect", MyProject.IntegrationDefectRisk.StatusText(weeksSinceLastMeeting));
+            gridRisks.Rows.Add("Integration defect", MyProject.IntegrationDefectRisk.StatusText(modifier));
             gridRisks.Rows[7].Tag = MyProject.IntegrationDefectRisk;
-            gridRisks.Rows.Add("Sw quality", MyProject.SwQualityRisk.StatusText(weeksSinceLastMeeting));
+            gridRisks.Rows.Add("Sw quality", MyProject.SwQualityRisk.StatusText(modifier));
             gridRisks.Rows[8].Tag = MyProject.SwQualityRisk;
             if (MyProject.TrainingRequired)
             {
