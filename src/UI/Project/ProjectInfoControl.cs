@@ -25,9 +25,9 @@ namespace Entrepreneur.UI.Project
         /// </summary>
         public void ShowProjectInfo(SoftwareProject p)
         {
-            int team = 0;
+            int teamSize = 0;
             Team t = Game.MyFirm.Teams.GetProjectTeam(p);
-            if (t != null) team = t.Members.Count;
+            if (t != null) teamSize = t.Members.Count;
 
             string text = string.Format("{0} ({1})\r\n", p.Name, p.StatusFull);
             text += string.Format("Customer: {0}, {1}\r\n", p.Customer.Name, p.Customer.Industry);
@@ -38,7 +38,7 @@ namespace Entrepreneur.UI.Project
             if (p.HasDeadline) text += string.Format("    Customer deadline: {0}", p.CustomerDeadline.ToShortDateString());
             text += "\r\n";
             text += string.Format("Price: {0}    Spent: {1}\r\n", p.Price, p.MoneySpent);
-            text += string.Format("Team: {0} (optimum {1})\r\n", team, p.OptimumTeamSize);
+            text += string.Format("Team: {0} (optimum {1})\r\n", teamSize, p.OptimumTeamSize);
             if (p.DocumentationRequired) text += "Documentation required. ";
             if (p.TrainingRequired) text += "Training required.";
             lblInfo.Text = text;
