@@ -222,8 +222,7 @@ namespace Entrepreneur.UI.Calendar
 			do
 				i--;
 			while (Rows[i].Cells[j].Tag is CalendarTask);
-			CalendarTask task = (CalendarTask)(Rows[i].Cells[j]).Tag;
-			return task;
+			return (CalendarTask)Rows[i].Cells[j].Tag;
 		}
 		#endregion Public Methods
 
@@ -314,13 +313,13 @@ namespace Entrepreneur.UI.Calendar
 			{
 				if (cell.Tag is CalendarTask)
 				{
-					CalendarTask cday = (CalendarTask)cell.Tag;
+					CalendarTask task = (CalendarTask)cell.Tag;
 					Rectangle newRect = rect;
-					newRect.Height *= cday.Length;
+					newRect.Height *= task.Length;
 					e.Graphics.FillRectangle(colorBrush, newRect);
 					Rectangle newTextRect = newRect;
 					newTextRect.Inflate(-2, -2);
-					e.Graphics.DrawString(cday.Title, this.Font, Brushes.Black, newTextRect);
+					e.Graphics.DrawString(task.Title, this.Font, Brushes.Black, newTextRect);
 					using (Pen taskBorder = new Pen(Color.Black, 2))
 						e.Graphics.DrawRectangle(taskBorder, newRect.Left + 1, newRect.Top,
 							newRect.Width - 1, newRect.Height);
