@@ -235,7 +235,7 @@ namespace Entrepreneur.UI.Project
                 TaskEnd = task.EndDate();
             int TaskLength = new TimeSpan(TaskEnd.Ticks - task.StartDate.Ticks).Days;
             float BarLength = (TaskLength+1) * DayWidth;
-            Rectangle r = new Rectangle((int)barPosition.X, (int)barPosition.Y, (int)BarLength, barHeight);
+            Rectangle r = new Rectangle(barPosition.X, barPosition.Y, (int)BarLength, barHeight);
             Brush b;
             if (!IsBaseLine)
                 b = new SolidBrush(Color.Blue);
