@@ -446,21 +446,21 @@ namespace Entrepreneur.UI.Company
                     plan = (double)Game.MyFirm.BusinessPlan[acct];
                 }
                 
-                DataGridViewRow row1 = gridFinance.Rows[gridFinance.Rows.Add()];
-                row1.Tag = acct;
-                row1.Cells[0].Value = acct.ToString();
-                row1.Cells["colPlan"].Value = plan;
-                row1.Cells["colActual"].Value = ytdSpending;
-                row1.Cells["colLastYear"].Value = lastYearSpending;
+                DataGridViewRow row = gridFinance.Rows[gridFinance.Rows.Add()];
+                row.Tag = acct;
+                row.Cells[0].Value = acct.ToString();
+                row.Cells["colPlan"].Value = plan;
+                row.Cells["colActual"].Value = ytdSpending;
+                row.Cells["colLastYear"].Value = lastYearSpending;
             }
 
-            DataGridViewRow row2 = gridFinance.Rows[gridFinance.Rows.Add()];
-            row2.ReadOnly = true;
-            row2.DefaultCellStyle.Font = new Font(gridFinance.Font, FontStyle.Bold);
-            row2.Cells[0].Value = "Total";
-            row2.Cells["colPlan"].Value = SumOfCells(colPlan.Index);
-            row2.Cells["colActual"].Value = SumOfCells(colActual.Index);            
-            row2.Cells["colLastYear"].Value = SumOfCells(colLastYear.Index);
+            DataGridViewRow total = gridFinance.Rows[gridFinance.Rows.Add()];
+            total.ReadOnly = true;
+            total.DefaultCellStyle.Font = new Font(gridFinance.Font, FontStyle.Bold);
+            total.Cells[0].Value = "Total";
+            total.Cells["colPlan"].Value = SumOfCells(colPlan.Index);
+            total.Cells["colActual"].Value = SumOfCells(colActual.Index);            
+            total.Cells["colLastYear"].Value = SumOfCells(colLastYear.Index);
             btnCloseYear.Enabled = !Game.MyFirm.FiscalYearClosed;
             gridFinance.ReadOnly = Game.MyFirm.FiscalYearClosed;
             if (btnCloseYear.Enabled == true)
