@@ -452,7 +452,7 @@ namespace Entrepreneur.UI
         	this.Name = "GameForm";
         	this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
         	this.Text = "Entrepreneur";
-        	this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MainForm_KeyDown);
+        	this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.GameForm_KeyDown);
         	this.statusBar.ResumeLayout(false);
         	this.statusBar.PerformLayout();
         	this.menuStrip.ResumeLayout(false);

@@ -228,8 +228,8 @@ namespace Entrepreneur.UI
 		        
 		        if(Game.Today.DayOfWeek == DayOfWeek.Monday && Config.AUTO_SAVE_PERIOD != 0)
 		        {
-			        int DayCounter = Game.Today.DayOfYear / 7;
-			        if(DayCounter % Config.AUTO_SAVE_PERIOD == 0)
+			        int WeekOfYear = Game.Today.DayOfYear / 7;
+			        if(WeekOfYear % Config.AUTO_SAVE_PERIOD == 0)
 			        {
 			            string fileName = Path.Combine(FileMenuForm.SaveFolder, "autosave.sav");
 			            Game.SaveGame(fileName);
@@ -245,7 +245,7 @@ namespace Entrepreneur.UI
 		    }
 		}
 
-		void MainForm_KeyDown(object sender, KeyEventArgs e)
+		void GameForm_KeyDown(object sender, KeyEventArgs e)
 		{
 			if(!Config.CHEAT_ENABLED) return;
 
