@@ -31,8 +31,8 @@ namespace Entrepreneur.World {
 			calDay.Clear();
 
 			if (Activity != ActivityCode.Idle) {
-				DateTime startTime = Day.AddHours(9 - Day.Hour).AddMinutes(-Day.Minute);
-				CalendarTask newTask = new CalendarTask(Activity, startTime, 11, parameters);
+				DateTime startTime = Day.AddHours(Config.START_HOUR - Day.Hour).AddMinutes(-Day.Minute);
+				CalendarTask newTask = new CalendarTask(Activity, startTime, Config.WORK_HOUR_PER_DAY, parameters);
 				calDay.Add(newTask);
 			}
 		}
@@ -68,7 +68,7 @@ namespace Entrepreneur.World {
 
 		public void AutoCreateTask(ActivityCode activity, params string[] parameters) {
 			byte length = CalendarTask.GetLength(activity);
-			DateTime desiredTime = new DateTime(Game.Today.Year, Game.Today.Month, Game.Today.Day, 9, 0, 0);
+			DateTime desiredTime = new DateTime(Game.Today.Year, Game.Today.Month, Game.Today.Day, Config.START_HOUR, 0, 0);
 			DateTime availableTime = RecommendAvailableTime(desiredTime, length);
 			this.CreateTask(availableTime, activity, length, parameters);
 		}
@@ -198,7 +198,7 @@ namespace Entrepreneur.World {
 			bool available = false;
 			while (!available) {
 				if (returnValue.Hour + Length > 17) {
-					returnValue = returnValue.AddDays(1).AddHours(9 - returnValue.Hour);
+					returnValue = returnValue.AddDays(1).AddHours(Config.START_HOUR - returnValue.Hour);
 					if (returnValue.DayOfWeek == DayOfWeek.Saturday) {
 						returnValue = returnValue.AddDays(2);
 					}
@@ -216,7 +216,7 @@ namespace Entrepreneur.World {
 		}
 
 		public bool HasTimeToday(byte hours) {
-			DateTime start = new DateTime(Game.Today.Year, Game.Today.Month, Game.Today.Day, 9, 0, 0);
+			DateTime start = new DateTime(Game.Today.Year, Game.Today.Month, Game.Today.Day, Config.START_HOUR, 0, 0);
 			for (int i = 0; i <= 8 - hours; i++) {
 				if (IsAvailable(start, hours, null))
 					return true;
@@ -227,7 +227,7 @@ namespace Entrepreneur.World {
 
 		public DateTime RecommendMeetingTime(byte length, PersonList Participants) {
 			DateTime returnValue = Game.Today;
-			returnValue = returnValue.AddHours(9 - returnValue.Hour);
+			returnValue = returnValue.AddHours(Config.START_HOUR - returnValue.Hour);
 			bool someoneBusy;
 			do {
 				while (returnValue.Hour + length > 17) {

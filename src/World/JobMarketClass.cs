@@ -155,7 +155,7 @@ namespace Entrepreneur.World {
                 //First remove all people can't find job after 6 months
                 foreach (Person p in Game.Unemployed().ToArray()) {
                     UnemployedPerson up = (UnemployedPerson)p;
-                    if (up.UnemployedSince.AddMonths(6) <= Game.Today && !up.HasAcceptedJobOffer()) {
+                    if (up.UnemployedSince.AddMonths(Config.CAREER_CHANGE_UNEMPLOYMENT_MONTHS) <= Game.Today && !up.HasAcceptedJobOffer()) {
                         Console.WriteLine(up.Name + " found no job");
                         up.Retire();
                         target--;

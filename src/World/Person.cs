@@ -88,7 +88,7 @@ namespace Entrepreneur.World
                 person.Age = Rnd.Next(18) + 22;
                 person.Married = Rnd.Chance((person.Age - 22) * 10);
                 
-                int r = (int)(Math.Max(person.Age, 32) - 22 - 5) * 30;
+                int r = (int)(Math.Max(person.Age, 32) - 22 - 5) * Config.CHILD_CHANCE;
                 person.Children = (byte)(r / 100);
                 if (Rnd.Chance(r - person.Children * 100)) person.Children++;
 
@@ -715,7 +715,7 @@ namespace Entrepreneur.World
 
             if (!this.IsSick() && Rnd.Chance((Children + 1) * 0.38314175f))
             {
-                SickLeave = (byte)(Rnd.Next(7) + 1);
+                SickLeave = (byte)(Rnd.Next(Config.ILLNESS_MAX_LENGTH) + 1);
                 this.Calendar.SetAllDays(Game.NextWorkDay, SickLeave, ActivityCode.SickLeave);
                 DateTime till = DateTimeHelper.AddWorkDays(Game.Today, SickLeave);
                 if (Children == 0 || Rnd.Next(Children + 1) != 0)
@@ -759,7 +759,7 @@ namespace Entrepreneur.World
             CalendarDay day = this.Calendar.GetDay(Game.Today);
             if (day == null)
             {
-                this.Calendar.CreateTask(Game.Today, 9, act, GetWorkingHours(project), project.Name);
+                this.Calendar.CreateTask(Game.Today, Config.START_HOUR, act, GetWorkingHours(project), project.Name);
                 return;
             }
 

@@ -16,7 +16,7 @@ namespace Entrepreneur.World
         {
             get
             {
-                return CreateDate.AddMonths(3);
+                return CreateDate.AddMonths(Config.APPLICATION_PHASE_LENGTH);
             }
         }
 

@@ -115,7 +115,7 @@ namespace Entrepreneur.World
                     return entity.Mood;
                 }
             }
-            return 5;
+            return Config.AVERAGE_RELATIONSHIP;
         }
 
         public virtual void ChangeRelationship(Customer customer, float change)
@@ -135,7 +135,7 @@ namespace Entrepreneur.World
             if (entity == null)
             {
                 entity = new RelationShipEntity(customer);
-                entity.Mood = 5;
+                entity.Mood = Config.AVERAGE_RELATIONSHIP;
                 Relationship.Add(entity);
             }
 
@@ -151,7 +151,7 @@ namespace Entrepreneur.World
                 entity.Mood = 10;
             }
 
-            if (entity.Mood == 5)
+            if (entity.Mood == Config.AVERAGE_RELATIONSHIP)
             {
                 Relationship.Remove(entity);
             }
@@ -276,11 +276,11 @@ namespace Entrepreneur.World
             foreach (RelationShipEntity entity in Relationship.ToArray())
             {
                 //If only small change, just remove
-                if (Math.Abs(entity.Mood - 5) <= 0.2f)
+                if (Math.Abs(entity.Mood - Config.AVERAGE_RELATIONSHIP) <= 0.2f)
                 {
                     Relationship.Remove(entity);
                 }
-                else if (entity.Mood < 5)
+                else if (entity.Mood < Config.AVERAGE_RELATIONSHIP)
                 {
                     entity.Mood += 0.2f;
                 }

@@ -215,43 +215,43 @@ namespace Entrepreneur.World
 						this.PartsDelayRisk.Chance = (t.ResponsibleNames.Count * Architecture.NumberOfLayers * 2);
 						int modifier = 0;
 						//this risk is higher if there is no meeting to agree on third-party interfaces
-						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.HadStatusMeeting()) modifier += Config.NO_STATUS_MEETING_PENALTY;
 						if (!this.PartsDelayRisk.Roll(t, modifier)) this.PartsDelayRiskFailed(t);
 					}
 					if (t.Activity == ActivityCode.Analysis || t.Activity == ActivityCode.AnalysisAndDesign || t.Activity == ActivityCode.AgileDevelopment)
 					{
 						int modifier = 0;
-						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.HadStatusMeeting()) modifier += Config.NO_STATUS_MEETING_PENALTY;
 						if (!this.ScopeCreepRisk.Roll(t, modifier)) this.ScopeCreepRiskFailed(t);
 					}
 					if (t.Activity == ActivityCode.Testing || t.Activity == ActivityCode.AgileDevelopment)
 					{
 						int modifier = 0;
-						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.HadStatusMeeting()) modifier += Config.NO_STATUS_MEETING_PENALTY;
 						if (!this.SwDefectRisk.Roll(t, modifier)) this.SwDefectRiskFailed(t);
 					}
 					if (t.Activity == ActivityCode.Testing)
 					{
 						int modifier = 0;
-						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.HadStatusMeeting()) modifier += Config.NO_STATUS_MEETING_PENALTY;
 						if (!this.IntegrationDefectRisk.Roll(t, modifier)) this.IntergrationDefectRiskFailed(t);
 					}
 					if (t.Activity == ActivityCode.UAT)
 					{
 						int modifier = 0;
-						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.HadStatusMeeting()) modifier += Config.NO_STATUS_MEETING_PENALTY;
 						if (!this.ScopeGapRisk.Roll(t, modifier)) this.ScopeGapRiskFailed(t);
 					}
 					if (t.Activity == ActivityCode.UAT)
 					{
 						int modifier = 0;
-						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.HadStatusMeeting()) modifier += Config.NO_STATUS_MEETING_PENALTY;
 						if (!this.DependencyChangeRisk.Roll(t, modifier)) this.DependencyChangeRiskFailed(t);
 					}
 					if (t.Activity == ActivityCode.UAT)
 					{
 						int modifier = 0;
-						if (!this.HadStatusMeeting()) modifier += 10;
+						if (!this.HadStatusMeeting()) modifier += Config.NO_STATUS_MEETING_PENALTY;
 						if (!this.SwQualityRisk.Roll(t, modifier)) this.SwQualityRiskFailed(t);
 					}
 					
@@ -299,7 +299,7 @@ namespace Entrepreneur.World
 				//estimation
 				//estimation punishment if there is no meeting to agree on the scope
 				int modifier = 0;
-				if (!this.HadStatusMeeting()) modifier += 10;
+				if (!this.HadStatusMeeting()) modifier += Config.NO_STATUS_MEETING_PENALTY;
 				if (!this.EstimationRisk.Roll(modifier)) this.EstimationRiskFailed(task);
 			}
 			
@@ -308,7 +308,7 @@ namespace Entrepreneur.World
 				this.DecisionDelayRisk.Clear();
 				int modifier = 0;
 				//decision delay punishment if there is no meeting
-				if (!this.HadStatusMeeting()) modifier += 10;
+				if (!this.HadStatusMeeting()) modifier += Config.NO_STATUS_MEETING_PENALTY;
 				if (!this.DecisionDelayRisk.Roll(modifier)) this.DecisionDelayRiskFailed(task);
 			}
 			
@@ -427,7 +427,7 @@ namespace Entrepreneur.World
 			CalendarTask t = Game.Player.Calendar.FindLastTask(ActivityCode.Statusmeeting, this.Name);
 			if (t == null)
 				return false;
-			if (DateTimeHelper.DateDiff(t.StartTime, Game.Today) < 10)
+			if (DateTimeHelper.DateDiff(t.StartTime, Game.Today) < Config.STATUS_MEETING_EXPIRES)
 				return true;
 			return false;
 		}

@@ -109,8 +109,8 @@ namespace Entrepreneur.UI.Calendar
 		void ConfigureHours()
 		{
 			RowHeadersVisible = true;
-			DateTime t = new DateTime(2000, 1, 1, 9, 0, 0);
-			for(int i=0; i<11; i++)
+			DateTime t = new DateTime(2000, 1, 1, Config.START_HOUR, 0, 0);
+			for(int i=0; i<Config.WORK_HOUR_PER_DAY; i++)
 			{
 				Rows.Add();
 				Rows[i].HeaderCell.Value = t.ToShortTimeString();

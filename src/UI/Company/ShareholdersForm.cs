@@ -93,7 +93,7 @@ namespace Entrepreneur.UI.Company
         {
             if (dtpDate.Value.Date < Game.NextWorkDay) { lblMeetings.Text = "That day is over."; return; }
             byte length = CalendarTask.GetLength(ActivityCode.ShareholderMeeting);
-            DateTime time = Game.Player.Calendar.RecommendAvailableTime(dtpDate.Value.Date.AddHours(9), length);
+            DateTime time = Game.Player.Calendar.RecommendAvailableTime(dtpDate.Value.Date.AddHours(Config.START_HOUR), length);
             Game.Player.Calendar.CreateTask(time, ActivityCode.ShareholderMeeting, length);
             LoadShareholders();
         }

@@ -535,7 +535,7 @@ namespace Entrepreneur.UI.Project
             int modifier = 0;
             if (!MyProject.HadStatusMeeting())
             {
-                modifier += 10;
+                modifier += Config.NO_STATUS_MEETING_PENALTY;
             }
 
             gridRisks.Rows.Clear();
