@@ -260,9 +260,9 @@ namespace Entrepreneur.UI.Company
             AddEmployeeNameColumn();
             gridEmployees.Columns.Add("colPosition", "Position");
             gridEmployees.Columns.Add("colProject", "Assignment");
-            gridEmployees.Columns.Add("colJoined", "Character");
-            gridEmployees.Columns.Add("colJoined", "Mood");
-            gridEmployees.Columns.Add("colJoined", "Friends & enemies");
+            gridEmployees.Columns.Add("colCharacter", "Character");
+            gridEmployees.Columns.Add("colMood", "Mood");
+            gridEmployees.Columns.Add("colFriends", "Friends & enemies");
 
             gridEmployees.Rows.Clear();
             foreach (PlayerEmployee emp  in Game.MyFirm.Employees)

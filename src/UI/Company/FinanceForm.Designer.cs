@@ -18,9 +18,9 @@ namespace Entrepreneur.UI.Company
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.gridFinance = new System.Windows.Forms.DataGridView();
             this.gridJournal = new System.Windows.Forms.DataGridView();
-            this.colName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column8 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.colSkill = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colReason = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colActual = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -83,9 +83,9 @@ namespace Entrepreneur.UI.Company
             this.gridJournal.AllowUserToDeleteRows = false;
             this.gridJournal.BackgroundColor = System.Drawing.Color.White;
             this.gridJournal.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.colName,
+            this.colDate,
             this.Column8,
-            this.colSkill,
+            this.colReason,
             this.Column1});
             this.gridJournal.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridJournal.EditMode = System.Windows.Forms.DataGridViewEditMode.EditProgrammatically;
@@ -98,12 +98,12 @@ namespace Entrepreneur.UI.Company
             this.gridJournal.Size = new System.Drawing.Size(734, 359);
             this.gridJournal.TabIndex = 3;
             // 
-            // colName
+            // colDate
             // 
-            this.colName.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
-            this.colName.HeaderText = "Date";
-            this.colName.Name = "colName";
-            this.colName.Width = 55;
+            this.colDate.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.DisplayedCells;
+            this.colDate.HeaderText = "Date";
+            this.colDate.Name = "colDate";
+            this.colDate.Width = 55;
             // 
             // Column8
             // 
@@ -112,12 +112,12 @@ namespace Entrepreneur.UI.Company
             this.Column8.Name = "Column8";
             this.Column8.Width = 72;
             // 
-            // colSkill
+            // colReason
             // 
-            this.colSkill.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
-            this.colSkill.HeaderText = "Reason";
-            this.colSkill.Name = "colSkill";
-            this.colSkill.Width = 69;
+            this.colReason.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.colReason.HeaderText = "Reason";
+            this.colReason.Name = "colReason";
+            this.colReason.Width = 69;
             // 
             // Column1
             // 
@@ -216,9 +216,9 @@ namespace Entrepreneur.UI.Company
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.DataGridView gridFinance;
         private System.Windows.Forms.DataGridView gridJournal;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colDate;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column8;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colSkill;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colReason;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column1;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column2;
         private System.Windows.Forms.DataGridViewTextBoxColumn colActual;
