@@ -261,16 +261,15 @@ namespace Entrepreneur.UI.Project
                 FillSkills(cmbOS, osList, os);
                 FillSkills(cmbTech, toolList, tech);
                 cmbOS.Enabled = cmbTech.Enabled = editable;
-                Layers l = layer;
                 EventHandler changed = delegate
                 {
                     byte newOS = cmbOS.SelectedItem == null ? (byte)0 : ((SkillLibraryEntry)cmbOS.SelectedItem).ID;
                     byte newTech = cmbTech.SelectedItem == null ? (byte)0 : ((SkillLibraryEntry)cmbTech.SelectedItem).ID;
-                    if (SkillLibrary.IsComplient(l, newOS, newTech))
-                        app.SetTechnology(l, newOS, newTech);
+                    if (SkillLibrary.IsComplient(layer, newOS, newTech))
+                        app.SetTechnology(layer, newOS, newTech);
                     else
                         MessageBox.Show(string.Format("{0} and {1} cannot be used together for the {2} module.",
-                            cmbOS.Text, cmbTech.Text, l), "Technology");
+                            cmbOS.Text, cmbTech.Text, layer), "Technology");
                     RefreshLater();
                 };
                 cmbOS.SelectionChangeCommitted += changed;
