@@ -261,6 +261,12 @@ namespace Entrepreneur.Tests
                 DataGridViewRow row = Get<DataGridView>(form, "gridEmployees").Rows[0];
                 Assert.Equal("0%", row.Cells[8].Value);   // 2010/5
                 Assert.NotEqual("0%", row.Cells[9].Value);   // 2010/6
+
+                DataGridView grid = row.DataGridView;
+                Get<ToolStripButton>(form, "toolStripButton5").PerformClick();
+                grid.CurrentCell = grid[grid.Columns.Count - 1, 0];   // the Skill matrix scrolled to its last column
+                Get<ToolStripButton>(form, "btnTop").PerformClick();   // Payroll starts from its first column
+                Assert.Equal(0, grid.CurrentCell.ColumnIndex);
             }
             for (int i = 0; i < 2; i++)
                 Game.MyFirm.Softwares.Add(new Software(Game.MyFirm, project, true));

@@ -486,6 +486,8 @@ namespace Entrepreneur.UI.Company
         private void btnTop_Click(object sender, EventArgs e)
         {
             ToolStripButton me = (ToolStripButton)sender;
+            // Mono keeps the scroll position of the old columns: back to the first column before they are rebuilt
+            if (gridEmployees.Rows.Count > 0) gridEmployees.CurrentCell = gridEmployees[0, 0];
             if (me.Text == "Payroll")
             {
                 ListPayroll();
